@@ -1,0 +1,31 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class Anime : MonoBehaviour {
+    public Animation anim;
+    public bool v1;
+    public bool v2;
+
+    public virtual void Start() {}
+
+    public virtual void Update() {
+        bool a= true;
+        if(v1==a ){
+            animation.CrossFade("dvm1");
+            // Clearing the flag makes the crossfade start once per setting rather than restarting
+            // every frame.
+            v1=false;
+        }
+        if(v2==a){
+            // A speed of -1 plays the clip backwards; this is reapplied every frame while v2 stays
+            // set.
+            animation["dvm1"].speed=-1;
+            animation["Animation_Switch"].time=animation["Anim_Switch"].length;
+        }else{
+            animation["dvm1"].speed=1;
+        }
+    }
+
+    public virtual void Main() {}
+}
