@@ -1435,7 +1435,7 @@ public class knop1 : MonoBehaviour
             {
                 if (sh1 == 195)
                 {
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp23", (object)(false));
+                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp25", (object)(false));
                     RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp24", (object)(true));
                     RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp23", (object)(false));
                     knp20 = (bool)(false);

@@ -4,7 +4,7 @@ using UnityScript.Lang;
 
 /// <summary>
 /// Drives a vehicle control panel. Each knpN is the visible button mesh and each knpbN carries the
-/// "knop1" component whose "knp" flag reports a press. Buttons 1–5 pick a gear and 6–13 open or
+/// "knpb" component whose "knp" flag reports a press. Buttons 1–5 pick a gear and 6–13 open or
 /// close doors in pairs. Button 14 opens all doors and 15 closes all. A button is shown pressed or
 /// raised by setting its localPosition to one of two fixed points.
 /// </summary>
@@ -218,7 +218,7 @@ public class panel : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Runs after Update, so "knp" flags set by the knop1 components this frame are already visible
+	/// Runs after Update, so "knp" flags set by the knpb components this frame are already visible
 	/// here. The blocks run in a fixed order. Flags set near the end, by open-all and close-all,
 	/// are only acted on in the next LateUpdate.
 	/// </summary>
@@ -230,7 +230,7 @@ public class panel : UnityEngine.MonoBehaviour
 		// The ger != 1 guard makes this run once per selection instead of every frame while the
 		// flag stays set. If two gear flags are set in the same frame, the later block wins,
 		// because each one clears the others.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb1.GetComponent("knop1"), "knp"), true) && ger != 1)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb1.GetComponent("knpb"), "knp"), true) && ger != 1)
 		{
 			ger = 1;
 			position = knp1.transform.localPosition;
@@ -244,10 +244,10 @@ public class panel : UnityEngine.MonoBehaviour
 			knp1.transform.localPosition = position;
 			// Only the other gear flags are cleared. This button's own flag stays true, which is
 			// what keeps it shown pressed until another gear is picked.
-			RuntimeServices.SetProperty(knpb2.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb3.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb4.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb5.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb2.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb3.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb4.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb5.GetComponent("knpb"), "knp", false);
 			position = knp2.transform.localPosition;
 			position.x = 0.0001654434f;
 			knp2.transform.localPosition = position;
@@ -285,7 +285,7 @@ public class panel : UnityEngine.MonoBehaviour
 			position.z = -0.0870882f;
 			knp5.transform.localPosition = position;
 		}
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb2.GetComponent("knop1"), "knp"), true) && ger != 2)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb2.GetComponent("knpb"), "knp"), true) && ger != 2)
 		{
 			ger = 2;
 			position = knp2.transform.localPosition;
@@ -297,10 +297,10 @@ public class panel : UnityEngine.MonoBehaviour
 			position = knp2.transform.localPosition;
 			position.z = -0.08707872f;
 			knp2.transform.localPosition = position;
-			RuntimeServices.SetProperty(knpb1.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb3.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb4.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb5.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb1.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb3.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb4.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb5.GetComponent("knpb"), "knp", false);
 			position = knp1.transform.localPosition;
 			position.x = 0.0001654434f;
 			knp1.transform.localPosition = position;
@@ -338,7 +338,7 @@ public class panel : UnityEngine.MonoBehaviour
 			position.z = -0.0870882f;
 			knp5.transform.localPosition = position;
 		}
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb3.GetComponent("knop1"), "knp"), true) && ger != 3)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb3.GetComponent("knpb"), "knp"), true) && ger != 3)
 		{
 			ger = 3;
 			position = knp3.transform.localPosition;
@@ -350,10 +350,10 @@ public class panel : UnityEngine.MonoBehaviour
 			position = knp3.transform.localPosition;
 			position.z = -0.08707872f;
 			knp3.transform.localPosition = position;
-			RuntimeServices.SetProperty(knpb1.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb2.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb4.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb5.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb1.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb2.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb4.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb5.GetComponent("knpb"), "knp", false);
 			position = knp1.transform.localPosition;
 			position.x = 0.0001654434f;
 			knp1.transform.localPosition = position;
@@ -391,7 +391,7 @@ public class panel : UnityEngine.MonoBehaviour
 			position.z = -0.0870882f;
 			knp5.transform.localPosition = position;
 		}
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb4.GetComponent("knop1"), "knp"), true) && ger != 4)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb4.GetComponent("knpb"), "knp"), true) && ger != 4)
 		{
 			ger = 4;
 			position = knp4.transform.localPosition;
@@ -403,10 +403,10 @@ public class panel : UnityEngine.MonoBehaviour
 			position = knp4.transform.localPosition;
 			position.z = -0.08707872f;
 			knp4.transform.localPosition = position;
-			RuntimeServices.SetProperty(knpb1.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb2.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb3.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb5.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb1.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb2.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb3.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb5.GetComponent("knpb"), "knp", false);
 			position = knp1.transform.localPosition;
 			position.x = 0.0001654434f;
 			knp1.transform.localPosition = position;
@@ -444,7 +444,7 @@ public class panel : UnityEngine.MonoBehaviour
 			position.z = -0.0870882f;
 			knp5.transform.localPosition = position;
 		}
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb5.GetComponent("knop1"), "knp"), true) && ger != 5)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb5.GetComponent("knpb"), "knp"), true) && ger != 5)
 		{
 			ger = 5;
 			position = knp5.transform.localPosition;
@@ -456,10 +456,10 @@ public class panel : UnityEngine.MonoBehaviour
 			position = knp5.transform.localPosition;
 			position.z = -0.08707872f;
 			knp5.transform.localPosition = position;
-			RuntimeServices.SetProperty(knpb1.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb2.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb3.GetComponent("knop1"), "knp", false);
-			RuntimeServices.SetProperty(knpb4.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb1.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb2.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb3.GetComponent("knpb"), "knp", false);
+			RuntimeServices.SetProperty(knpb4.GetComponent("knpb"), "knp", false);
 			position = knp1.transform.localPosition;
 			position.x = 0.0001654434f;
 			knp1.transform.localPosition = position;
@@ -502,7 +502,7 @@ public class panel : UnityEngine.MonoBehaviour
 		RuntimeServices.SetProperty(maz.GetComponent("Drivetrain"), "gar", ger);
 		// The open press is honoured only while the group is closed, so holding or repeating it
 		// does nothing until the close button has been used.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb6.GetComponent("knop1"), "knp"), true) && bul == atv)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb6.GetComponent("knpb"), "knp"), true) && bul == atv)
 		{
 			position = knp6.transform.localPosition;
 			position.x = 0.0001669214f;
@@ -551,7 +551,7 @@ public class panel : UnityEngine.MonoBehaviour
 			bul = false;
 			// Drops any pending close press so it cannot fire on this same frame's state change.
 			// Button 7 is also shown raised to signal it can now be used.
-			RuntimeServices.SetProperty(knpb7.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb7.GetComponent("knpb"), "knp", false);
 			position = knp7.transform.localPosition;
 			position.x = 0.0001654434f;
 			knp7.transform.localPosition = position;
@@ -564,7 +564,7 @@ public class panel : UnityEngine.MonoBehaviour
 		}
 		// Close press, honoured only while the group is open. It mirrors the block above and
 		// shares the same counter, so open and close keep strictly alternating the direction.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb7.GetComponent("knop1"), "knp"), true) && !bul)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb7.GetComponent("knpb"), "knp"), true) && !bul)
 		{
 			position = knp7.transform.localPosition;
 			position.x = 0.0001669214f;
@@ -610,10 +610,10 @@ public class panel : UnityEngine.MonoBehaviour
 			bul = true;
 			// Button 6's flag is cleared here but not its own, so button 7 stays shown pressed
 			// until the next open.
-			RuntimeServices.SetProperty(knpb6.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb6.GetComponent("knpb"), "knp", false);
 		}
 		// Group 2 works the same as group 1, but with the 8/9 button positions.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb8.GetComponent("knop1"), "knp"), true) && bul0 == atv)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb8.GetComponent("knpb"), "knp"), true) && bul0 == atv)
 		{
 			position = knp8.transform.localPosition;
 			position.x = 0.001159593f;
@@ -649,7 +649,7 @@ public class panel : UnityEngine.MonoBehaviour
 			}
 			bul0 = false;
 			// The pressed and raised positions here are the ones specific to buttons 8 and 9.
-			RuntimeServices.SetProperty(knpb9.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb9.GetComponent("knpb"), "knp", false);
 			position = knp9.transform.localPosition;
 			position.x = 0.001158115f;
 			knp9.transform.localPosition = position;
@@ -660,7 +660,7 @@ public class panel : UnityEngine.MonoBehaviour
 			position.z = -0.08335629f;
 			knp9.transform.localPosition = position;
 		}
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb9.GetComponent("knop1"), "knp"), true) && !bul0)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb9.GetComponent("knpb"), "knp"), true) && !bul0)
 		{
 			position = knp9.transform.localPosition;
 			position.x = 0.001159593f;
@@ -704,11 +704,11 @@ public class panel : UnityEngine.MonoBehaviour
 				dvrz2.animation["dvz2"].time = dvrz2.animation["dvz2"].length;
 			}
 			bul0 = true;
-			RuntimeServices.SetProperty(knpb8.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb8.GetComponent("knpb"), "knp", false);
 		}
 		// Group 3 drives two pairs of door objects from one counter (drt3), so all four clips
 		// always switch direction together.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb10.GetComponent("knop1"), "knp"), true) && bul1 == atv)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb10.GetComponent("knpb"), "knp"), true) && bul1 == atv)
 		{
 			position = knp10.transform.localPosition;
 			position.x = 0.0001669214f;
@@ -777,10 +777,10 @@ public class panel : UnityEngine.MonoBehaviour
 			}
 			// Unlike groups 1 and 2, this clears its own open flag and leaves the close flag
 			// alone.
-			RuntimeServices.SetProperty(knpb10.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb10.GetComponent("knpb"), "knp", false);
 			bul1 = false;
 		}
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb11.GetComponent("knop1"), "knp"), true) && !bul1)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb11.GetComponent("knpb"), "knp"), true) && !bul1)
 		{
 			position = knp11.transform.localPosition;
 			position.x = 0.0001669214f;
@@ -845,12 +845,12 @@ public class panel : UnityEngine.MonoBehaviour
 				dvrm4.animation["dvm4"].time = dvrm4.animation["dvm4"].length;
 				dvrz4.animation["dvz4"].time = dvrz4.animation["dvz4"].length;
 			}
-			RuntimeServices.SetProperty(knpb11.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb11.GetComponent("knpb"), "knp", false);
 			bul1 = true;
 		}
 		// Group 4 plays clips named "dvm3" and "dvm4" on dvrm5 and dvrm6. Those objects' animation
 		// components must hold clips with exactly those names, or the lookups below return null.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb12.GetComponent("knop1"), "knp"), true) && bul2 == atv)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb12.GetComponent("knpb"), "knp"), true) && bul2 == atv)
 		{
 			position = knp12.transform.localPosition;
 			position.x = 0.0001669214f;
@@ -915,10 +915,10 @@ public class panel : UnityEngine.MonoBehaviour
 				dvrm6.animation["dvm4"].time = dvrm6.animation["dvm4"].length;
 				dvrz6.animation["dvz6"].time = dvrz6.animation["dvz6"].length;
 			}
-			RuntimeServices.SetProperty(knpb12.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb12.GetComponent("knpb"), "knp", false);
 			bul2 = false;
 		}
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb13.GetComponent("knop1"), "knp"), true) && !bul2)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb13.GetComponent("knpb"), "knp"), true) && !bul2)
 		{
 			position = knp13.transform.localPosition;
 			position.x = 0.0001669214f;
@@ -983,7 +983,7 @@ public class panel : UnityEngine.MonoBehaviour
 				dvrm6.animation["dvm4"].time = dvrm6.animation["dvm4"].length;
 				dvrz6.animation["dvz6"].time = dvrz6.animation["dvz6"].length;
 			}
-			RuntimeServices.SetProperty(knpb13.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb13.GetComponent("knpb"), "knp", false);
 			bul2 = true;
 		}
 		// Counts only door groups 2–4. drt5 < 2 means "open-all still applies" and drt5 > 1 means
@@ -1049,41 +1049,41 @@ public class panel : UnityEngine.MonoBehaviour
 		// Open-all does not move doors itself. It fakes presses on the open buttons of groups that
 		// are still closed, and those groups act on the next LateUpdate because their blocks have
 		// already run this frame. Open groups are skipped so their direction parity stays in step.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb14.GetComponent("knop1"), "knp"), true) && drt5 < 2)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb14.GetComponent("knpb"), "knp"), true) && drt5 < 2)
 		{
 			if (bul0 == atv)
 			{
-				RuntimeServices.SetProperty(knpb8.GetComponent("knop1"), "knp", true);
+				RuntimeServices.SetProperty(knpb8.GetComponent("knpb"), "knp", true);
 			}
 			if (bul1 == atv)
 			{
-				RuntimeServices.SetProperty(knpb10.GetComponent("knop1"), "knp", true);
+				RuntimeServices.SetProperty(knpb10.GetComponent("knpb"), "knp", true);
 			}
 			if (bul2 == atv)
 			{
-				RuntimeServices.SetProperty(knpb12.GetComponent("knop1"), "knp", true);
+				RuntimeServices.SetProperty(knpb12.GetComponent("knpb"), "knp", true);
 			}
 			// Clearing the flag makes one press of open-all trigger only once, even while drt5
 			// stays below 2 during the next frame.
-			RuntimeServices.SetProperty(knpb14.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb14.GetComponent("knpb"), "knp", false);
 		}
 		// Close-all mirrors open-all. It fakes presses on the close buttons of the open groups
 		// only, and they act next frame.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb15.GetComponent("knop1"), "knp"), true) && drt5 > 1)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb15.GetComponent("knpb"), "knp"), true) && drt5 > 1)
 		{
 			if (!bul0)
 			{
-				RuntimeServices.SetProperty(knpb9.GetComponent("knop1"), "knp", true);
+				RuntimeServices.SetProperty(knpb9.GetComponent("knpb"), "knp", true);
 			}
 			if (!bul1)
 			{
-				RuntimeServices.SetProperty(knpb11.GetComponent("knop1"), "knp", true);
+				RuntimeServices.SetProperty(knpb11.GetComponent("knpb"), "knp", true);
 			}
 			if (!bul2)
 			{
-				RuntimeServices.SetProperty(knpb13.GetComponent("knop1"), "knp", true);
+				RuntimeServices.SetProperty(knpb13.GetComponent("knpb"), "knp", true);
 			}
-			RuntimeServices.SetProperty(knpb15.GetComponent("knop1"), "knp", false);
+			RuntimeServices.SetProperty(knpb15.GetComponent("knpb"), "knp", false);
 		}
 	}
 

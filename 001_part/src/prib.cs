@@ -477,7 +477,8 @@ public class prib : MonoBehaviour {
 		knp23 = knp.GetComponent<knop2>().knp23;
 		knp24 = knp.GetComponent<knop2>().knp24;
 		// In blinker mode (knp23 for one side, knp24 for the other), xo1 records the steering
-		// position, and steering back past the next threshold (±0.5, ±0.01) clears knp23 in knop2.
+		// position, and steering back past the next threshold (±0.5, ±0.01) clears that side's flag
+		// (knp23 or knp24) in knop2.
 		// knp25 remembers that the start position has already been taken.
 		if (knp23 == ql) {
 			if (!knp25) {xo1 = xo; knp25 = true;}
@@ -502,17 +503,17 @@ public class prib : MonoBehaviour {
 			if (xo1 <= -0.5f && xo > -0.5f) xo1 = xo;
 			if (xo1 > -0.5f && xo1 <= -0.01f) {
 				if (xo > -0.01f) xo1 = xo;
-				if (xo < -0.5f) {knp.GetComponent<knop2>().knp23 = false;knp.GetComponent<knop2>().knp25 = true;}
+				if (xo < -0.5f) {knp.GetComponent<knop2>().knp24 = false;knp.GetComponent<knop2>().knp25 = true;}
 			}
 			if (xo1 > -0.01f && xo1 <= 0.01f) {
 				if (xo > 0.01f) xo1 = xo;
-				if (xo < -0.01f) {knp.GetComponent<knop2>().knp23 = false;knp.GetComponent<knop2>().knp25 = true;}
+				if (xo < -0.01f) {knp.GetComponent<knop2>().knp24 = false;knp.GetComponent<knop2>().knp25 = true;}
 			}
 			if (xo1 > 0.01f && xo1 <= 0.5f) {
 				if (xo > 0.5f) xo1 = xo;
-				if (xo < 0.01f) {knp.GetComponent<knop2>().knp23 = false;knp.GetComponent<knop2>().knp25 = true;}
+				if (xo < 0.01f) {knp.GetComponent<knop2>().knp24 = false;knp.GetComponent<knop2>().knp25 = true;}
 			}
-			if (xo1 > 0.5f && xo < 0.5f) {knp.GetComponent<knop2>().knp23 = false;knp.GetComponent<knop2>().knp25 = true;}
+			if (xo1 > 0.5f && xo < 0.5f) {knp.GetComponent<knop2>().knp24 = false;knp.GetComponent<knop2>().knp25 = true;}
 		}
 		else if (!knp23) knp25 = false;
 		// vrem1 is the minute hand: fraction of an hour times 360. vrem2 is the hour hand: hours

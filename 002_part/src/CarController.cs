@@ -9,7 +9,7 @@ public enum WheelPos {
 	REAR_RIGHT,
 }
 
-class Wheel {
+public partial class Wheel {
 	private GameObject wheelGameObject;
 
 	private WheelCollider wheelCollider;
@@ -84,6 +84,9 @@ public class CarController : MonoBehaviour {
 	public bool frontLightState = false;
 	public bool brakeLightState = false;
 	public bool gearLightState = false;
+
+	public float brake;
+	public bool ABSTriggered;
 
 	public bool frontWheelSteer = false;
 	public bool rearWheelSteer = false;
@@ -188,6 +191,18 @@ public class CarController : MonoBehaviour {
 		}
 		brakeLight.SetActive(brakeLightState);
 		gearLight.SetActive(gearLightState);
+	}
+
+	/// <summary>
+	/// Each physics step takes the driver's steering, throttle and brake from the Drivetrain on
+	/// this object, drives the wheels with them and reports the brake and ABS state.
+	/// </summary>
+	void FixedUpdate() {
+		Drivetrain drivetrain = GetComponent<Drivetrain>();
+		direction = new Vector2(drivetrain.xo, drivetrain.vo - drivetrain.co);
+		Drive();
+		brake = drivetrain.co;
+		ABSTriggered = drivetrain.zo;
 	}
 
 	/**	Accelaration, brake and steer control for the car.

@@ -1853,9 +1853,9 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             plkoldavl1 = plkoldavl;
         }
-        if (ppkoldavl1 > 0.01f)
+        if (plkoldavl1 > 0.01f)
         {
-            ppkoldavl1 = 0.01f;
+            plkoldavl1 = 0.01f;
         }
         plkolzvuk1.volume = plkoldavl1 * 4f;
         if (plkoldavl1 > 0f)
@@ -1871,9 +1871,9 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             zpkoldavl1 = zpkoldavl;
         }
-        if (ppkoldavl1 > 0.01f)
+        if (zpkoldavl1 > 0.01f)
         {
-            ppkoldavl1 = 0.01f;
+            zpkoldavl1 = 0.01f;
         }
         zpkolzvuk1.volume = zpkoldavl1 * 4f;
         if (zpkoldavl1 > 0f)
@@ -1889,9 +1889,9 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             zlkoldavl1 = zlkoldavl;
         }
-        if (ppkoldavl1 > 0.01f)
+        if (zlkoldavl1 > 0.01f)
         {
-            ppkoldavl1 = 0.01f;
+            zlkoldavl1 = 0.01f;
         }
         zlkolzvuk1.volume = zlkoldavl1 * 4f;
         if (zlkoldavl1 > 0f)
