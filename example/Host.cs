@@ -134,7 +134,10 @@ public class Host
 
     FieldInfo Field(Component c, string name) => c.GetType().GetField(name) ?? throw new ArgumentException("no field " + name);
 
-    /// <summary>Runs one typed command and prints what it changed; false on quit.</summary>
+    /// <summary>
+    /// Runs one typed command, lets three frames pass for the scripts that read each other a frame
+    /// late, and prints what it changed; false on quit.
+    /// </summary>
     public bool Run(string line)
     {
         string[] w = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
@@ -172,6 +175,7 @@ public class Host
             output.WriteLine("error: " + (e is IndexOutOfRangeException ? "missing argument" : e.Message));
             return true;
         }
+        Frames(3);
         Report();
         return true;
     }

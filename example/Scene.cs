@@ -50,7 +50,7 @@ public class Scene
 
         // The bus stands on a long road (surface asphalt: none) with one bump 30 m ahead.
         drt = Object("bus", "drt", new Vector3(100, 0, 0));
-        drt.AddComponent<Rigidbody>().mass = 12000;
+        drt.AddComponent<Rigidbody>();
         drt.AddComponent<BoxCollider>().center = new Vector3(0, 2, 0);
         drt.GetComponent<BoxCollider>().size = new Vector3(2.5f, 2.5f, 12);
         SoundController sound = drt.AddComponent<SoundController>();

@@ -17,7 +17,6 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) => !ReferenceEquals(a, b);
         public override bool Equals(object o) => ReferenceEquals(this, o);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name;
     }
 
     [AttributeUsage(AttributeTargets.Field)]

@@ -18,10 +18,7 @@ namespace UnityEngine
         public float distance;
     }
 
-    public class Collider : Component
-    {
-        public bool enabled = true;
-    }
+    public class Collider : Component { }
 
     /// <summary>An axis-aligned box at its object's world position plus center.</summary>
     public class BoxCollider : Collider
@@ -55,7 +52,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        /// <summary>The nearest enabled box collider of an active object on the ray.</summary>
+        /// <summary>The nearest box collider of an active object on the ray.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hit)
         {
             hit = default;
@@ -64,7 +61,7 @@ namespace UnityEngine
             {
                 if (!go.activeSelf) continue;
                 foreach (Component c in go.Components)
-                    if (c is BoxCollider box && box.enabled && box.Intersect(ray, out float d) && d < best)
+                    if (c is BoxCollider box && box.Intersect(ray, out float d) && d < best)
                     {
                         best = d;
                         hit = new RaycastHit { collider = box, distance = d, point = ray.origin + ray.direction * d };
@@ -77,7 +74,6 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1;
     }
 
     public struct JointSpring
@@ -107,8 +103,8 @@ namespace UnityEngine
 
     public struct ContactPoint
     {
-        public Vector3 point, normal;
-        public Collider thisCollider, otherCollider;
+        public Vector3 normal;
+        public Collider thisCollider;
     }
 
     public class Collision
