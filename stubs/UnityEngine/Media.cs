@@ -59,7 +59,7 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        /// <summary>What sources started, in order: the host reads and clears it.</summary>
+        /// <summary>What sources started or stopped, in order: the host reads and clears it.</summary>
         public static readonly List<string> Played = new List<string>();
 
         float volume0 = 1, playUntil;
@@ -81,7 +81,11 @@ namespace UnityEngine
             Played.Add($"{(clip ? clip.name : "(no clip)")}{(loop ? " (loop)" : "")} vol {volume:0.##}");
         }
 
-        public void Stop() => playing = false;
+        public void Stop()
+        {
+            if (isPlaying) Played.Add($"{(clip ? clip.name : "(no clip)")} stopped");
+            playing = false;
+        }
 
         public void PlayOneShot(AudioClip oneShot) => Played.Add($"{(oneShot ? oneShot.name : "(no clip)")} vol {volume:0.##}");
     }
