@@ -77,17 +77,16 @@ public class Host
         Frames(2);
     }
 
-    /// <summary>Points at a part, then turns the wheel by some notches (0.1 each), a frame apiece.</summary>
+    /// <summary>
+    /// Points at a part for two frames (knop1 learns of it a frame after knop2), then turns the
+    /// wheel by some notches (0.1 each) in one frame.
+    /// </summary>
     public void Scroll(string name, int notches)
     {
         Input.SetMouse(PointAt(name));
-        Frames(1);
-        for (int i = 0; i < Math.Abs(notches); i++)
-        {
-            Input.SetScroll(Math.Sign(notches) * 0.1f);
-            Frames(1);
-        }
-        Frames(1);
+        Frames(2);
+        Input.SetScroll(notches * 0.1f);
+        Frames(2);
     }
 
     static readonly string[] labels = { "1", "2", "3", "D", "N", "R" };

@@ -19,6 +19,11 @@ public class Scene
     public readonly Dictionary<GameObject, string> labels = new Dictionary<GameObject, string>();
     readonly Dictionary<string, Dictionary<string, Object>> scopes = new Dictionary<string, Dictionary<string, Object>>();
     readonly Dictionary<GameObject, string> fillScope = new Dictionary<GameObject, string>();
+    /// <summary>Fields that name a part of the cab that another script knows by another name.</summary>
+    static readonly Dictionary<string, string> sameParts = new Dictionary<string, string>
+    {
+        ["Fortochka"] = "fortoch", ["rool"] = "shtorka", ["knop11"] = "knop", ["knop12"] = "knop1", ["venr"] = "ventr",
+    };
     int cells;
 
     public static Scene Load()
@@ -55,7 +60,6 @@ public class Scene
         drt.GetComponent<BoxCollider>().size = new Vector3(2.5f, 2.5f, 12);
         SoundController sound = drt.AddComponent<SoundController>();
         sound.i1 = 1;
-        sound.Fortochka = (GameObject)Placeholder("bus", typeof(GameObject), "fortoch");
         drt.AddComponent<Drivetrain>();
         CarController car = drt.AddComponent<CarController>();
         drt.AddComponent<CarDynamics>();
@@ -93,7 +97,13 @@ public class Scene
         foreach (var (go, scope) in fillScope)
             foreach (Component c in go.Components)
                 Fill(c, scope);
-        for (int i = 1; i <= 15; i++) ((GameObject)Placeholder("maz", typeof(GameObject), "knpb" + i)).AddComponent<knpb>();
+        // The maz's buttons: knpbN is clicked, its mesh knpN stands raised until panel presses it.
+        for (int i = 1; i <= 15; i++)
+        {
+            ((GameObject)Placeholder("maz", typeof(GameObject), "knpb" + i)).AddComponent<knpb>();
+            Get("maz/knp" + i).transform.localPosition = i == 8 || i == 9
+                ? new Vector3(0.001158115f, 0.1772419f, -0.08335629f) : new Vector3(0.0001654434f, 0.1761586f, -0.0870882f);
+        }
 
         // Where the cab's parts stand: the drag paths run clear of the other parts; c1 is the cab
         // behind them (a drag goes on across it) and c0 the dashboard under the on-screen controls.
@@ -153,6 +163,7 @@ public class Scene
     Object Placeholder(string scope, Type type, string name)
     {
         var objects = Scope(scope);
+        if (scope == "bus" && sameParts.ContainsKey(name)) name = sameParts[name];
         if (type == typeof(Material) || type == typeof(AudioClip))
         {
             string key = type.Name + ":" + name;
