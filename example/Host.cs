@@ -104,9 +104,9 @@ public class Host
     {
         switch (name)
         {
-            case "gas": Press(new Vector3(Screen.width - 20, 130 - 120 * value, 0), 1); break;
-            case "brake": Press(new Vector3(Screen.width - 40, 130 - 120 * value, 0), 1); break;
-            case "steer": Press(new Vector3(Screen.width - 80 + 65 * (value + 1) / 2, 145, 0), 1); break;
+            case "gas": Press(new Vector3(Screen.width - 20, 130 - 119 * value, 0), 1); break;
+            case "brake": Press(new Vector3(Screen.width - 40, 130 - 119 * value, 0), 1); break;
+            case "steer": Press(new Vector3(Screen.width - 80 + 64 * (value + 1) / 2, 145, 0), 1); break;
             default: throw new ArgumentException("no slider " + name);
         }
     }

@@ -57,7 +57,10 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>GUI rects are in GUI coordinates (y down); a control reacts to the frame's click.</summary>
+    /// <summary>
+    /// GUI rects are in GUI coordinates (y down); a control reacts to the frame's click, and a
+    /// slider's first and last pixel give its two end values.
+    /// </summary>
     public static class GUI
     {
         static Vector2 Point => new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
@@ -67,13 +70,13 @@ namespace UnityEngine
         public static float VerticalSlider(Rect r, float value, float topValue, float bottomValue)
         {
             if (!Input.GetKey(KeyCode.Mouse0) || !r.Contains(Point)) return value;
-            return topValue + (Point.y - r.y) / r.height * (bottomValue - topValue);
+            return topValue + Mathf.Clamp01((Point.y - r.y) / (r.height - 1)) * (bottomValue - topValue);
         }
 
         public static float HorizontalSlider(Rect r, float value, float leftValue, float rightValue)
         {
             if (!Input.GetKey(KeyCode.Mouse0) || !r.Contains(Point)) return value;
-            return leftValue + (Point.x - r.x) / r.width * (rightValue - leftValue);
+            return leftValue + Mathf.Clamp01((Point.x - r.x) / (r.width - 1)) * (rightValue - leftValue);
         }
     }
 }
