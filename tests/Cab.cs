@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -32,6 +34,11 @@ public class Cab
         host.Frames(450);
         return this;
     }
+
+    /// <summary>The loudest playing loop whose clip name fits, 0 if none.</summary>
+    public static float Loop(Func<string, bool> clip) => Engine.Objects.Select(go => go.GetComponent<AudioSource>())
+        .Where(a => a != null && a.loop && a.isPlaying && a.clip != null && clip(a.clip.name))
+        .Select(a => a.volume).DefaultIfEmpty(0).Max();
 
     /// <summary>Sounds that started since the last call.</summary>
     public string Heard()

@@ -27,8 +27,7 @@ public class CabControlsTests
     }
 
     /// <summary>A loop the player hears now.</summary>
-    static bool Audible(string clip) => Engine.Objects.Select(go => go.GetComponent<AudioSource>())
-        .Any(a => a != null && a.clip?.name == clip && a.loop && a.isPlaying && a.volume > 0.01f);
+    static bool Audible(string clip) => Cab.Loop(c => c == clip) > 0.01f;
 
     static Vector3 Turned(Cab cab, string name) => cab[name].transform.localEulerAngles;
     static Vector3 At(Cab cab, string name) => cab[name].transform.localPosition;

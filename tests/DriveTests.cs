@@ -20,14 +20,8 @@ public class DriveTests
         return a > 180 ? a - 360 : a;
     }
 
-    /// <summary>The loudest audible loop playing that clip, 0 if none.</summary>
-    static float Loop(string clip) => Engine.Objects.Select(go => go.GetComponent<AudioSource>())
-        .Where(a => a != null && a.loop && a.isPlaying && a.clip != null && a.clip.name == clip)
-        .Select(a => a.volume).DefaultIfEmpty(0).Max();
-
-    static float Loops(string prefix) => Engine.Objects.Select(go => go.GetComponent<AudioSource>())
-        .Where(a => a != null && a.loop && a.isPlaying && a.clip != null && a.clip.name.StartsWith(prefix))
-        .Select(a => a.volume).DefaultIfEmpty(0).Max();
+    static float Loop(string clip) => Cab.Loop(c => c == clip);
+    static float Loops(string prefix) => Cab.Loop(c => c.StartsWith(prefix));
 
     // Job 2
     [Fact]
