@@ -112,12 +112,12 @@ public class Scene
         Get("podrul").transform.localEulerAngles = new Vector3(0, 180, 180);
         Place("ruchnik", -0.8f, 3.8f);
         Place("ruchshtor", -0.95f, 4.037752f);
-        Place("fortoch", -0.65f, 4.7f).transform.localPosition = new Vector3(-0.65f, 4.7f, 1.459279f);
+        Get("fortoch").transform.localPosition = new Vector3(-0.65f, 4.7f, 1.459279f);
         Place("shtorka", -1.0f, 4.9f);
         GameObject rul = Object("bus", "rul", new Vector3(-0.15f, 4.2f, 0));
         Get("sign").transform.parent = rul.transform;
-        Box(Place("c1", 0, 4.3f), new Vector3(0, 4.3f, 50), new Vector3(100, 100, 1));
-        Box(Place("c0", 1, 3.6f), new Vector3(1, 3.6f, 40), new Vector3(0.16f, 0.22f, 1));
+        Box(Get("c1"), new Vector3(0, 4.3f, 50), new Vector3(100, 100, 1));
+        Box(Get("c0"), new Vector3(1, 3.6f, 40), new Vector3(0.16f, 0.22f, 1));
         foreach (string cam in new[] { "cam1", "cam2", "cam4" }) Get(cam).GetComponent<Camera>().enabled = false;
     }
 
