@@ -14,7 +14,7 @@ public class Host
 {
     public readonly Scene scene;
     readonly TextWriter output;
-    Dictionary<string, string> seen = new Dictionary<string, string>();
+    Dictionary<string, string> seen;
 
     public Host(Scene scene, TextWriter output)
     {

@@ -84,11 +84,12 @@ public class Drivetrain : MonoBehaviour
         }
         if (gar == 4 && gear >= 2 && gear <= 5 && !shiftPending)
         {
-            if (gear < 5 && RoadRPM(ratios, mostratio, gear) > upshiftRPM)
+            float road = RoadRPM(ratios, mostratio, gear);
+            if (gear < 5 && road > upshiftRPM)
             {
                 gear++;
             }
-            else if (gear > 2 && RoadRPM(ratios, mostratio, gear) < downshiftRPM)
+            else if (gear > 2 && road < downshiftRPM)
             {
                 gear--;
             }
