@@ -41,11 +41,17 @@ public class Host
         Frames(1);
     }
 
-    /// <summary>The screen point of a part as the cab camera k1 sees it.</summary>
+    /// <summary>
+    /// The screen point to put the mouse on for a part as the cab camera k1 sees it. knop2 picks the
+    /// bus's parts knop2.vo pixels above the mouse, so those are aimed at that much lower; the other
+    /// scopes' parts are found by the engine's own ray.
+    /// </summary>
     public Vector3 PointAt(string name)
     {
         GameObject go = scene.Get(name) ?? throw new ArgumentException("no object " + name);
-        return scene.k1.GetComponent<Camera>().WorldToScreenPoint(go.transform.position);
+        Vector3 point = scene.k1.GetComponent<Camera>().WorldToScreenPoint(go.transform.position);
+        if (!name.Contains('/')) point.y -= scene.knp.GetComponent<knop2>().vo;
+        return point;
     }
 
     /// <summary>Points at a part and holds the left button down for some frames.</summary>
@@ -159,7 +165,8 @@ public class Host
                 case "set":
                     Component c = Component(w[1]);
                     FieldInfo f = Field(c, w[2]);
-                    f.SetValue(c, Convert.ChangeType(w[3], f.FieldType, CultureInfo.InvariantCulture));
+                    f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, w[3])
+                        : Convert.ChangeType(w[3], f.FieldType, CultureInfo.InvariantCulture));
                     Frames(1);
                     break;
                 case "show":
@@ -185,6 +192,8 @@ public class Host
         Dictionary<string, string> now = State();
         foreach (var (key, value) in now)
             if (!seen.TryGetValue(key, out string before) || before != value) output.WriteLine($"  {key}: {before ?? "-"} -> {value}");
+        foreach (var (key, before) in seen)
+            if (!now.ContainsKey(key)) output.WriteLine($"  {key}: {before} -> -");
         seen = now;
         foreach (var played in AudioSource.Played.GroupBy(p => p))
             output.WriteLine("  sound " + played.Key + (played.Count() > 1 ? $" (x{played.Count()})" : ""));

@@ -136,9 +136,9 @@ public class DriveTests
             return v - d.velo;
         }
         float without = Coast();
-        cab.host.Key("s", 150);
         cab.Heard();
-        cab.host.Click("retarder"); // standing: at speed knop2 picks vo pixels above the cursor
+        Assert.True(cab.Knop2.vo > 5); // knop2 picks vo pixels above the mouse while the bus moves
+        cab.host.Click("retarder");
         Assert.True(cab.Knop2.knp22);
         Assert.False(d.ko);
         cab.host.Frames(55);
