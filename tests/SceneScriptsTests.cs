@@ -7,22 +7,20 @@ public class SceneScriptsTests
 {
     readonly Cab cab = new Cab();
     Host Host => cab.host;
-    GameObject Get(string name) => Host.scene.Get(name);
-    string Material(string name) => Get(name).renderer.material.name;
-    bool Lit(string name) => Get(name).light.enabled;
-    AnimationState Clip(string door, string clip) => Get("maz/" + door).animation[clip];
+    bool Lit(string name) => cab[name].light.enabled;
+    AnimationState Clip(string door, string clip) => cab["maz/" + door].animation[clip];
     int Gear => ((Drivetrain)Host.Component("maz/Drivetrain")).gar;
 
     // panel's two button heights (buttons other than 8 and 9): pressed in, raised.
-    bool Pressed(string knp) => Math.Abs(Get("maz/" + knp).transform.localPosition.y - 0.1751635f) < 1e-6f;
-    bool Raised(string knp) => Math.Abs(Get("maz/" + knp).transform.localPosition.y - 0.1761586f) < 1e-6f;
+    bool Pressed(string knp) => Math.Abs(cab["maz/" + knp].transform.localPosition.y - 0.1751635f) < 1e-6f;
+    bool Raised(string knp) => Math.Abs(cab["maz/" + knp].transform.localPosition.y - 0.1761586f) < 1e-6f;
 
     /// <summary>The material changes from one frame to the next.</summary>
     bool Blinks(string name)
     {
-        string before = Material(name);
+        string before = cab.Material(name);
         Host.Frames(1);
-        return Material(name) != before;
+        return cab.Material(name) != before;
     }
 
     [Fact]
@@ -30,18 +28,18 @@ public class SceneScriptsTests
     {
         Host.Key("l");
         Host.Key("l");
-        Assert.Equal("vkl", Material("svet/g1"));
+        Assert.Equal("vkl", cab.Material("svet/g1"));
         Assert.True(Lit("svet/bs1"));
         Host.Key(";");
         Assert.True(Lit("svet/ds1"));
-        Assert.Equal("vkl", Material("svet/ds3"));
+        Assert.Equal("vkl", cab.Material("svet/ds3"));
         Host.Key(".");
         Assert.True(Blinks("svet/pp1"));
         Host.Key("k");
-        Assert.Equal("vkl1", Material("svet/k1"));
+        Assert.Equal("vkl1", cab.Material("svet/k1"));
         Assert.True(Lit("svet/k2"));
         Host.Key("'");
-        Assert.Equal("vkl1", Material("svet/s1"));
+        Assert.Equal("vkl1", cab.Material("svet/s1"));
         Assert.True(Lit("svet/s7"));
     }
 
@@ -49,11 +47,11 @@ public class SceneScriptsTests
     public void LCyclesThreeHallStatesAndDaySconcesTakeOverTheNightOnes()
     {
         Host.Key("l");
-        Assert.Equal("vkl", Material("svet/g2"));
-        Assert.Equal("vikl", Material("svet/g1"));
+        Assert.Equal("vkl", cab.Material("svet/g2"));
+        Assert.Equal("vikl", cab.Material("svet/g1"));
         Assert.False(Lit("svet/bs1"));
         Host.Key("l");
-        Assert.Equal("vkl", Material("svet/g1"));
+        Assert.Equal("vkl", cab.Material("svet/g1"));
         Assert.True(Lit("svet/bs1"));
         Host.Key(";");
         Assert.False(Lit("svet/bs1"));
@@ -61,11 +59,11 @@ public class SceneScriptsTests
         Assert.True(Lit("svet/bs1"));
         Assert.False(Lit("svet/ds1"));
         Host.Key("l");
-        Assert.Equal("vikl", Material("svet/g1"));
-        Assert.Equal("vikl", Material("svet/g2"));
+        Assert.Equal("vikl", cab.Material("svet/g1"));
+        Assert.Equal("vikl", cab.Material("svet/g2"));
         Assert.False(Lit("svet/bs1"));
         Host.Key("l");
-        Assert.Equal("vkl", Material("svet/g2"));
+        Assert.Equal("vkl", cab.Material("svet/g2"));
     }
 
     [Fact]
@@ -77,13 +75,13 @@ public class SceneScriptsTests
         Host.Key(",");
         Assert.True(Blinks("svet/pl3"));
         Assert.False(Blinks("svet/pp3"));
-        Assert.Equal("vikl", Material("svet/pp3"));
+        Assert.Equal("vikl", cab.Material("svet/pp3"));
         Host.Key("/");
         Assert.True(Blinks("svet/pp2"));
-        Assert.Equal(Material("svet/pp2"), Material("svet/pl2"));
+        Assert.Equal(cab.Material("svet/pp2"), cab.Material("svet/pl2"));
         Host.Key("/");
         Assert.False(Blinks("svet/pp2"));
-        Assert.Equal("vikl", Material("svet/pl2"));
+        Assert.Equal("vikl", cab.Material("svet/pl2"));
     }
 
     [Fact]
@@ -106,7 +104,7 @@ public class SceneScriptsTests
     [Fact]
     public void AnimeV1PlaysTheDoorClipAndV2RunsItBackwards()
     {
-        AnimationState dvm1 = Get("Anime/Anime").animation["dvm1"];
+        AnimationState dvm1 = cab["Anime/Anime"].animation["dvm1"];
         Host.Run("set Anime v1 true");
         Host.Frames(20);
         Assert.True(dvm1.enabled);
