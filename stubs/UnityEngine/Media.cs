@@ -78,15 +78,17 @@ namespace UnityEngine
         {
             playing = true;
             playUntil = Time.time + (clip ? clip.length : 0);
-            Played.Add($"{(clip ? clip.name : "(no clip)")}{(loop ? " (loop)" : "")} vol {volume:0.##}");
+            Played.Add($"{Name(clip)}{(loop ? " (loop)" : "")} vol {volume:0.##}");
         }
 
         public void Stop()
         {
-            if (isPlaying) Played.Add($"{(clip ? clip.name : "(no clip)")} stopped");
+            if (isPlaying) Played.Add($"{Name(clip)} stopped");
             playing = false;
         }
 
-        public void PlayOneShot(AudioClip oneShot) => Played.Add($"{(oneShot ? oneShot.name : "(no clip)")} vol {volume:0.##}");
+        public void PlayOneShot(AudioClip oneShot) => Played.Add($"{Name(oneShot)} vol {volume:0.##}");
+
+        static string Name(AudioClip c) => c ? c.name : "(no clip)";
     }
 }
