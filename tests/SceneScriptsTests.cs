@@ -15,11 +15,16 @@ public class SceneScriptsTests
     bool Pressed(string knp) => Math.Abs(cab["maz/" + knp].transform.localPosition.y - 0.1751635f) < 1e-6f;
     bool Raised(string knp) => Math.Abs(cab["maz/" + knp].transform.localPosition.y - 0.1761586f) < 1e-6f;
 
-    /// <summary>The material changes from one frame to the next.</summary>
+    /// <summary>The material holds through most of svet's 2 s blink interval, then changes.</summary>
     bool Blinks(string name)
     {
         string before = cab.Material(name);
-        Host.Frames(1);
+        for (int frame = 0; frame < 90; frame++)
+        {
+            Host.Frames(1);
+            if (cab.Material(name) != before) return false;
+        }
+        Host.Frames(15);
         return cab.Material(name) != before;
     }
 
@@ -115,6 +120,12 @@ public class SceneScriptsTests
         Assert.True(dvm1.enabled);
         Assert.Equal(-1, dvm1.speed);
         Assert.True(dvm1.time < forward);
+        // Back at its start, the clip runs backwards from its end when v1 plays it again.
+        Host.Frames(30);
+        Assert.False(dvm1.enabled);
+        Host.Run("set Anime v1 true");
+        Assert.True(dvm1.enabled);
+        Assert.InRange(dvm1.time, 0.8f, 0.99f);
     }
 
     [Fact]

@@ -19,9 +19,10 @@ public class Anime : MonoBehaviour {
         }
         if(v2==a){
             // A speed of -1 plays the clip backwards; this is reapplied every frame while v2 stays
-            // set.
+            // set. A clip that starts playing at its start is moved to its end, so it has a way to
+            // run back.
             animation["dvm1"].speed=-1;
-            animation["Animation_Switch"].time=animation["Anim_Switch"].length;
+            if(animation["dvm1"].enabled && animation["dvm1"].time==0) animation["dvm1"].time=animation["dvm1"].length;
         }else{
             animation["dvm1"].speed=1;
         }

@@ -583,7 +583,7 @@ public class prib : MonoBehaviour {
 			else gazn = 1;
 		}
 		else {
-			if (gazn > 0.05f) gazn -= 0.1f;
+			if (gazn > 0.1f) gazn -= 0.1f;
 			else gazn = 0;
 		}
 		if (torb == ql) if (Input.GetKey (KeyCode.S) && torn <= 1 && torn >= 0) {
@@ -769,7 +769,7 @@ public class prib : MonoBehaviour {
 		// The retarder turns on only after re has been held for t2 seconds. t3 marks the moment it
 		// turns on.
 		if (re == ql) {
-			if (!re1 && t1 > t3) {t3=t1+t2;re1 = true;}
+			if (!re1) {t3=t1+t2;re1 = true;}
 		}
 		else re1 = false;
 		if (re == ql && t3 < t1) re2 = true; else re2 = false;

@@ -42,6 +42,7 @@ public class svet : MonoBehaviour {
 	public bool yp;
 	public bool yl;
 	public bool ya;
+	float tp, tl, ta; // время следующего переключения каждого режима потолка
 	public GameObject pp1; // Куб правой части общего потолка
 	public GameObject pp2; 
 	public GameObject pp3; 
@@ -259,8 +260,8 @@ public class svet : MonoBehaviour {
 		//правая сторона
 		if (xp == e) {
 			float t1 = Time.time;							// время включения
-			float t2 = Time.time + interval;                //время выключения
-			if (t1 < t2) {
+			if (t1 >= tp) {
+				tp = Time.time + interval;                //время следующего переключения
 				if (yp == e) {
 				pp1.renderer.material = vikl;
 				pp2.renderer.material = vikl;
@@ -273,7 +274,7 @@ public class svet : MonoBehaviour {
 				yp= true;
 				}
 			}
-		} else {
+		} else if (a != e) { // в режиме всей панели её кубы ведёт только он
 				pp1.renderer.material = vikl;
 				pp2.renderer.material = vikl;
 				pp3.renderer.material = vikl;
@@ -283,8 +284,8 @@ public class svet : MonoBehaviour {
 		//левая сторона
 		if (xl == e) {
 			float t1 = Time.time;							// время включения
-			float t2 = Time.time + interval;                //время выключения
-			if (t1 < t2) {
+			if (t1 >= tl) {
+				tl = Time.time + interval;                //время следующего переключения
 				if (yl == e) {
 				pl1.renderer.material = vikl;
 				pl2.renderer.material = vikl;
@@ -297,7 +298,7 @@ public class svet : MonoBehaviour {
 				yl= true;
 				}
 			}
-		} else {
+		} else if (a != e) {
 				pl1.renderer.material = vikl;
 				pl2.renderer.material = vikl;
 				pl3.renderer.material = vikl;
@@ -307,8 +308,8 @@ public class svet : MonoBehaviour {
 		//идет вся панель
 		if (a == e) {
 			float t1 = Time.time;							// время включения
-			float t2 = Time.time + interval;                //время выключения
-			if (t1 < t2) {
+			if (t1 >= ta) {
+				ta = Time.time + interval;                //время следующего переключения
 				if (ya == e) {
 				pl1.renderer.material = vikl;
 				pl2.renderer.material = vikl;
