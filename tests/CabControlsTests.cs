@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -177,7 +178,10 @@ public class CabControlsTests
             Assert.True(s.enabled && s.speed == -0.65f, close);
         }
         cab.host.Frames(60);
-        cab.Heard();
+        string heard = cab.Heard();
+        // Doors 3 and 4 have two motors each, both heard opening and closing.
+        Assert.Equal(4, Regex.Matches(heard, "dvr3A2 vol").Count);
+        Assert.Equal(4, Regex.Matches(heard, "dvr3A vol").Count);
 
         cab.host.Click("dvr4");
         cab.host.Frames(2);

@@ -145,7 +145,9 @@ public class DriveTests
         Assert.True(d.ko);
         Assert.Contains("retarderonstr", cab.Heard());
         Assert.True(Coast() > without + 1);
-        Assert.True(Loops("retarder1") > 0.5f); // retarder104/160 layers
+        // Neighbouring retarder layers cross-fade: their volumes add up to af.
+        float layers = new[] { "retarder47", "retarder104", "retarder160", "retarder209" }.Sum(c => Cab.Loop(n => n == c));
+        Assert.Equal(Sound(cab).af, layers, 3);
     }
 
     // Job 16
@@ -223,6 +225,12 @@ public class DriveTests
         Assert.True(colliders[0].motorTorque > 0);
         Assert.Equal(colliders[0].motorTorque * 5, colliders[3].motorTorque, 1);
         Assert.Equal(0, colliders[1].brakeTorque);
+        float torque = colliders[0].motorTorque;
+        cab.host.Key("w", 20);
+        Assert.InRange(colliders[0].motorTorque, torque - 1, torque + 1); // the same throttle, the same torque
+        cab.host.Frames(15); // released: the bus coasts undriven
+        Assert.Equal(0, colliders[3].motorTorque);
+        Assert.Equal(5000, colliders[3].brakeTorque);
 
         cab.host.Slider("brake", 0.9f);
         cab.host.Frames(1);

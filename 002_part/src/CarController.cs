@@ -168,15 +168,15 @@ public class CarController : MonoBehaviour {
 		Wheel frontRight = wheels[(int) WheelPos.FRONT_RIGHT];
 		Wheel rearLeft = wheels[(int) WheelPos.REAR_LEFT];
 		Wheel rearRight = wheels[(int) WheelPos.REAR_RIGHT];
-		frontLeft.getGameObject().transform.Rotate(0, frontLeft.getCollider().steerAngle - eulerAngles.z, 0);
-		frontRight.getGameObject().transform.Rotate(0, frontRight.getCollider().steerAngle - eulerAngles.z, 0);	
+		frontLeft.getGameObject().transform.rotation = frontLeft.getCollider().transform.rotation * Quaternion.Euler(0, frontLeft.getCollider().steerAngle - eulerAngles.z, 0);
+		frontRight.getGameObject().transform.rotation = frontRight.getCollider().transform.rotation * Quaternion.Euler(0, frontRight.getCollider().steerAngle - eulerAngles.z, 0);	
 		frontLeft.getCollider().GetWorldPose(out flPos, out flqt);
 		frontRight.getCollider().GetWorldPose(out frPos, out frqt);
 		// The rear wheels are offset by the front-left wheel's world roll, while the front wheels
 		// used the zero vector set above.
 		eulerAngles = flqt.eulerAngles;
-		rearLeft.getGameObject().transform.Rotate(0, rearLeft.getCollider().steerAngle - eulerAngles.z, 0);
-		rearRight.getGameObject().transform.Rotate(0, rearRight.getCollider().steerAngle - eulerAngles.z, 0);
+		rearLeft.getGameObject().transform.rotation = rearLeft.getCollider().transform.rotation * Quaternion.Euler(0, rearLeft.getCollider().steerAngle - eulerAngles.z, 0);
+		rearRight.getGameObject().transform.rotation = rearRight.getCollider().transform.rotation * Quaternion.Euler(0, rearRight.getCollider().steerAngle - eulerAngles.z, 0);
 	}
 
 	/// <summary>
@@ -226,9 +226,8 @@ public class CarController : MonoBehaviour {
 	float angleMag = Math.Abs(Vector3.Angle(GetComponent<Rigidbody>().velocity, transform.forward));
 
 	if (direction.y > 0) {
-		// Torque builds up by 100 times direction.y on every call while throttle is held, and it
-		// has no upper bound here. It only returns to zero in the braking branch.
-		motorTorque += 100 * direction.y;
+		// Torque follows the throttle: 100 times direction.y on each call while it is held.
+		motorTorque = 100 * direction.y;
  		brakeTorque = 0;
  		int i = 0;
  		while (i < 4) {
@@ -251,8 +250,8 @@ public class CarController : MonoBehaviour {
 			dustRight.SetActive(false);
 		}
 
-		// The rear wheels get five times the front share, for example 400 accumulated torque gives
-		// 100 at each front wheel and 500 at each rear wheel.
+		// The rear wheels get five times the front share, for example 100 torque gives 25 at each
+		// front wheel and 125 at each rear wheel.
 		wheels[0].SetMotorTorque(motorTorque * 0.25f);
 		wheels[1].SetMotorTorque(motorTorque * 0.25f);
 		wheels[2].SetMotorTorque(motorTorque * 1.25f);
@@ -260,8 +259,7 @@ public class CarController : MonoBehaviour {
 	}
 
 	else if (direction.y < 0) {
-		// Braking also clears the accumulated motor torque, so the next throttle press builds up
-		// again from zero.
+		// Braking also clears the motor torque.
 		brakeTorque = 300000000;
 		motorTorque = 0;
 		trailLeft.SetActive(false);
@@ -290,10 +288,10 @@ public class CarController : MonoBehaviour {
 			brakeTorque = 0;
 			int i = 0;
 	 		while (i < 4) {
-	 			// Coasting puts a fixed 5000 brake torque on every wheel, so the car slows down
-	 			// without input. The brakeTorque field itself stays at 0, and motorTorque keeps
-	 			// its accumulated value.
+	 			// Coasting puts a fixed 5000 brake torque and no motor torque on every wheel, so
+	 			// the car slows down without input. The brakeTorque field itself stays at 0.
 	 			wheels[i].getCollider().brakeTorque = 5000;
+	 			wheels[i].SetMotorTorque(0);
 	 			i++;
 	 		}
 		}

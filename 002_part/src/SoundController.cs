@@ -257,6 +257,8 @@ public class SoundController : MonoBehaviour
     private AudioSource DVR3A2source;
 
     public GameObject dvr4M;
+    public bool dvr4Mf;
+    public bool dvr4Mf1;
     public bool dvr4;
     public bool dvr4f;
     public bool dvr4f1;
@@ -271,6 +273,8 @@ public class SoundController : MonoBehaviour
     private AudioSource DVR5A2source;
 
     public GameObject dvr6M;
+    public bool dvr6Mf;
+    public bool dvr6Mf1;
     private AudioSource DVR6Asource;
     private AudioSource DVR6A1source;
     private AudioSource DVR6A2source;
@@ -1519,7 +1523,8 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
             {
                 retarderSourceOnStr.PlayOneShot(retarderonstr);
 
-                retarderSourceOn85.pitch = (retarderfl / 85f) * af;
+                retarderSourceOn85.volume = (retarderfl / 85f) * af;
+                retarderSourceOn85.pitch = retarderfl / 85f;
                 retarderSourceOn85.PlayOneShot(retarderon85);
                 retarderSourceOn216.volume = 0f;
             }
@@ -1527,6 +1532,8 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
             {
                 retarderSourceOnStr.PlayOneShot(retarderonstr);
 
+                // An engage in the 80..85 band mutes this source, so its volume is restored here.
+                retarderSourceOn216.volume = 1f;
                 retarderSourceOn216.pitch = retarderfl / 216f;
                 retarderSourceOn216.PlayOneShot(retarderon216);
             }
@@ -1546,9 +1553,9 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
             if (retarderfl >= 47 && retarderfl < 104)
             {
-                retarderSource47.volume = 104f - (retarderfl / 57f) * af;
+                retarderSource47.volume = ((104f - retarderfl) / 57f) * af;
                 retarderSource47.pitch = retarderfl / 47f;
-                retarderSource104.volume = retarderfl - 0f * af;
+                retarderSource104.volume = ((retarderfl - 47f) / 57f) * af;
                 retarderSource104.pitch = retarderfl / 104f;
                 retarderSource160.volume = 0f;
                 retarderSource209.volume = 0f;
@@ -1557,9 +1564,9 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
             if (retarderfl >= 104 && retarderfl < 160)
             {
                 retarderSource47.volume = 0f;
-                retarderSource104.volume = 160f - (retarderfl / 56f) * af;
+                retarderSource104.volume = ((160f - retarderfl) / 56f) * af;
                 retarderSource104.pitch = retarderfl / 104f;
-                retarderSource160.volume = retarderfl - 1f * af;
+                retarderSource160.volume = ((retarderfl - 104f) / 56f) * af;
                 retarderSource160.pitch = retarderfl / 160f;
                 retarderSource209.volume = 0f;
             }
@@ -1568,9 +1575,9 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
             {
                 retarderSource47.volume = 0f;
                 retarderSource104.volume = 0f;
-                retarderSource160.volume = 209f - (retarderfl / 49f) * af;
+                retarderSource160.volume = ((209f - retarderfl) / 49f) * af;
                 retarderSource160.pitch = retarderfl / 160f;
-                retarderSource209.volume = retarderfl - 3f * af;
+                retarderSource209.volume = ((retarderfl - 160f) / 49f) * af;
                 retarderSource209.pitch = retarderfl / 209f;
             }
 
@@ -1745,27 +1752,27 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (dvr3)
         {
-            if (!dvr3f)
+            if (!dvr4Mf)
             {
                 DVR4A2source.PlayOneShot(dvr3A2);
-                dvr3f = true;
+                dvr4Mf = true;
             }
         }
 
-        if (t4 < t1 && !dvr3f1)
+        if (t4 < t1 && !dvr4Mf1)
         {
             DVR4A1source.PlayOneShot(dvr2A1);
-            dvr3f1 = true;
+            dvr4Mf1 = true;
         }
 
         if (!dvr3)
         {
-            if (dvr3f)
+            if (dvr4Mf)
             {
                 DVR4Asource.PlayOneShot(dvr3A);
                 t4 = t1 + i1;
-                dvr3f1 = false;
-                dvr3f = false;
+                dvr4Mf1 = false;
+                dvr4Mf = false;
             }
         }
 
@@ -1797,27 +1804,27 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (dvr4)
         {
-            if (!dvr4f)
+            if (!dvr6Mf)
             {
                 DVR6A2source.PlayOneShot(dvr3A2);
-                dvr4f = true;
+                dvr6Mf = true;
             }
         }
 
-        if (t5 < t1 && !dvr4f1)
+        if (t5 < t1 && !dvr6Mf1)
         {
             DVR6A1source.PlayOneShot(dvr2A1);
-            dvr4f1 = true;
+            dvr6Mf1 = true;
         }
 
         if (!dvr4)
         {
-            if (dvr4f)
+            if (dvr6Mf)
             {
-                DVR4Asource.PlayOneShot(dvr3A);
-                t4 = t1 + i1;
-                dvr4f1 = false;
-                dvr4f = false;
+                DVR6Asource.PlayOneShot(dvr3A);
+                t5 = t1 + i1;
+                dvr6Mf1 = false;
+                dvr6Mf = false;
             }
         }
 
