@@ -152,27 +152,23 @@ public class knop1 : MonoBehaviour
         // off).
         sf = 310.7338f;
         sv = 3.555215f;
-        sh = (float)(180);
+        sh = 180;
         se = 1.459279f;
-        sp = (float)0;
-        int a = (int)(290);
+        sp = 0;
         // Each localEulerAngles or localPosition edit copies the Vector3, changes one axis and
         // assigns it back, because Vector3 is a struct and the property returns a copy. Writing to
         // transform.localEulerAngles.x directly would not compile.
         Vector3 b = knop2.transform.localEulerAngles;
-        b.x = (float)(a);
+        b.x = 290;
         knop2.transform.localEulerAngles = b;
-        int c = (int)(290);
         Vector3 d = knop4.transform.localEulerAngles;
-        d.x = (float)(c);
+        d.x = 290;
         knop4.transform.localEulerAngles = d;
-        int e = (int)(290);
         Vector3 f = knop6.transform.localEulerAngles;
-        f.x = (float)(e);
+        f.x = 290;
         knop6.transform.localEulerAngles = f;
-        int g = (int)(290);
         Vector3 h = knop8.transform.localEulerAngles;
-        h.x = (float)(g);
+        h.x = 290;
         knop8.transform.localEulerAngles = h;
     }
 
@@ -185,59 +181,52 @@ public class knop1 : MonoBehaviour
     /// </summary>
     public virtual void Update()
     {
-        // bfx is always true. Every "== bfx" test below is just a test for true.
-        bool bfx = (bool)(true);
         // t1 is the frame's clock reading. All wiper timers (t2, t4, t5) hold absolute times and
         // are compared against it.
         t1 = Time.time;
-        bool a;
         // The preset blocks use knp17/18/19/21 from the previous frame, because they are only read
         // from knop2 further down. A preset chosen this frame shows up one frame late. The sh/sk
         // guards keep the column from being set again every frame. 195, 165 and 180 are the three
         // tilt stops that the knp==17 block snaps to.
-        if (knp18 == bfx)
+        if (knp18)
         {
             if (sh != 195)
             {
-                sh = (float)(195);
-                int b = (int)(195);
+                sh = 195;
                 Vector3 c = podrul.transform.localEulerAngles;
-                c.z = (float)(b);
+                c.z = 195;
                 podrul.transform.localEulerAngles = c;
             }
         }
-        if (knp17 == bfx)
+        if (knp17)
         {
             if (sh != 165)
             {
-                sh = (float)(165);
-                int d = (int)(165);
+                sh = 165;
                 Vector3 e = podrul.transform.localEulerAngles;
-                e.z = (float)(d);
+                e.z = 165;
                 podrul.transform.localEulerAngles = e;
             }
         }
-        if (knp19 == bfx)
+        if (knp19)
         {
             if (sh != 180)
             {
-                sh = (float)(180);
-                int f = (int)(180);
+                sh = 180;
                 Vector3 g = podrul.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 180;
                 podrul.transform.localEulerAngles = g;
             }
         }
         // The y axis has two stops. 195 is used while knp21 is set. Otherwise the column always
         // returns to 180.
-        if (knp21 == bfx)
+        if (knp21)
         {
             if (sk != 195)
             {
-                sk = (float)(195);
-                int h = (int)(195);
+                sk = 195;
                 Vector3 i = podrul.transform.localEulerAngles;
-                i.y = (float)(h);
+                i.y = 195;
                 podrul.transform.localEulerAngles = i;
             }
         }
@@ -245,10 +234,9 @@ public class knop1 : MonoBehaviour
         {
             if (sk != 180)
             {
-                sk = (float)(180);
-                int j = (int)(180);
+                sk = 180;
                 Vector3 k = podrul.transform.localEulerAngles;
-                k.y = (float)(j);
+                k.y = 180;
                 podrul.transform.localEulerAngles = k;
             }
         }
@@ -258,401 +246,343 @@ public class knop1 : MonoBehaviour
         // ruled out elsewhere.
         if (!(sf < 180))
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "sf", (object)(1));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "sf", 1);
         }
         if (!(sf < 0) && !(sf > 23))
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "sf", (object)(2));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "sf", 2);
         }
         if (!(sf <= 23) && !(sf >= 180))
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "sf", (object)(3));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "sf", 3);
         }
         // Encodes the tilt sh. Above 190 gives 2, between 175 and 190 gives 1, and below 175 gives
         // 3. The stops 195, 180 and 165 therefore map to 2, 1 and 3. Exactly 175 or 190 writes
         // nothing, so knop2 keeps its earlier value.
         if (!(sh <= 190))
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "sh", (object)(2));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "sh", 2);
         }
         if (!(sh >= 190) && !(sh <= 175))
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "sh", (object)(1));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "sh", 1);
         }
         if (!(sh >= 175))
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "sh", (object)(3));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "sh", 3);
         }
         // Encodes sk with 187.5 as the midpoint between its stops 180 and 195. 195 gives 2 and 180
         // gives 1. A value of exactly 187.5 writes nothing.
         if (!(sk <= 187.5f))
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "sk", (object)(2));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "sk", 2);
         }
         if (!(sk >= 187.5f))
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "sk", (object)(1));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "sk", 1);
         }
         // Late-bound reads from a component looked up by the name "knop2". The local names do not
         // match the remote ones: knp1 comes from "knp3", knp11 from "knp17", knp21 from "knp26",
         // knp23 from "knp37", and so on. When adding a mapping, check both names. If the component
         // is missing, these calls fail at run time rather than at compile time.
-        knp = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp1"));
-        knp1 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp3"));
-        knp2 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp4"));
-        knp3 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp5"));
-        knp4 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp6"));
-        knp5 = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp9"));
-        sd = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sd"));
-        sa = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sa"));
-        sg = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sg"));
-        sj = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sj"));
-        sl = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sl"));
-        sw = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sw"));
-        sr = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sr"));
-        sy = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sy"));
-        so = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "so"));
-        knp11 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp17"));
-        knp12 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp18"));
-        knp13 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp19"));
-        knp14 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp20"));
-        knp15 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp21"));
-        knp16 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp22"));
-        knp17 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp23"));
-        knp18 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp24"));
-        knp19 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp25"));
-        knp21 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp26"));
-        knp23 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp37"));
-        knp24 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp38"));
-        knp25 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp39"));
-        knp26 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp40"));
-        knp27 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp41"));
-        knp28 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp42"));
-        knp29 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp43"));
-        knp30 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp44"));
-        knp31 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp45"));
-        knp32 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp46"));
+        knp = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp1"));
+        knp1 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp3"));
+        knp2 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp4"));
+        knp3 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp5"));
+        knp4 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp6"));
+        knp5 = RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp9"));
+        sd = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sd"));
+        sa = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sa"));
+        sg = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sg"));
+        sj = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sj"));
+        sl = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sl"));
+        sw = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sw"));
+        sr = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sr"));
+        sy = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sy"));
+        so = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "so"));
+        knp11 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp17"));
+        knp12 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp18"));
+        knp13 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp19"));
+        knp14 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp20"));
+        knp15 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp21"));
+        knp16 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp22"));
+        knp17 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp23"));
+        knp18 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp24"));
+        knp19 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp25"));
+        knp21 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp26"));
+        knp23 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp37"));
+        knp24 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp38"));
+        knp25 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp39"));
+        knp26 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp40"));
+        knp27 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp41"));
+        knp28 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp42"));
+        knp29 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp43"));
+        knp30 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp44"));
+        knp31 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp45"));
+        knp32 = RuntimeServices.UnboxBoolean(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp46"));
         // While knp32 is set, each mouse-wheel notch adds axis*100 degrees to venr's x angle.
         // There is no clamp, so the angle can turn all the way round.
-        if (knp32 == bfx)
+        if (knp32)
         {
-            if (Input.GetAxis(@"Mouse ScrollWheel") != 0)
+            if (Input.GetAxis("Mouse ScrollWheel") != 0)
             {
-                float c = venr.transform.localEulerAngles.x + Input.GetAxis(@"Mouse ScrollWheel") * 100;
                 Vector3 d = venr.transform.localEulerAngles;
-                d.x = (float)(c);
+                d.x = venr.transform.localEulerAngles.x + Input.GetAxis("Mouse ScrollWheel") * 100;
                 venr.transform.localEulerAngles = d;
             }
         }
         // Pressed versus released offsets for vkld. The two positions differ only by a few
         // thousandths of a unit, which gives a push-button travel.
-        if (knp31 == bfx)
+        if (knp31)
         {
-            float b = -0.5493448f;
             Vector3 c = vkld.transform.localPosition;
-            c.x = (float)(b);
+            c.x = -0.5493448f;
             vkld.transform.localPosition = c;
-            float d = 3.5901f;
             Vector3 e = vkld.transform.localPosition;
-            e.y = (float)(d);
+            e.y = 3.5901f;
             vkld.transform.localPosition = e;
-            float f = 2.02157f;
             Vector3 g = vkld.transform.localPosition;
-            g.z = (float)(f);
+            g.z = 2.02157f;
             vkld.transform.localPosition = g;
         }
         else
         {
-            float b = -0.5499036f;
             Vector3 c = vkld.transform.localPosition;
-            c.x = (float)(b);
+            c.x = -0.5499036f;
             vkld.transform.localPosition = c;
-            float d = 3.593629f;
             Vector3 e = vkld.transform.localPosition;
-            e.y = (float)(d);
+            e.y = 3.593629f;
             vkld.transform.localPosition = e;
-            float f = 2.020378f;
             Vector3 g = vkld.transform.localPosition;
-            g.z = (float)(f);
+            g.z = 2.020378f;
             vkld.transform.localPosition = g;
         }
-        if (knp30 == bfx)
+        if (knp30)
         {
-            float b = -0.5088524f;
             Vector3 c = vikld.transform.localPosition;
-            c.x = (float)(b);
+            c.x = -0.5088524f;
             vikld.transform.localPosition = c;
-            float d = 3.589981f;
             Vector3 e = vikld.transform.localPosition;
-            e.y = (float)(d);
+            e.y = 3.589981f;
             vikld.transform.localPosition = e;
-            float f = 2.010915f;
             Vector3 g = vikld.transform.localPosition;
-            g.z = (float)(f);
+            g.z = 2.010915f;
             vikld.transform.localPosition = g;
         }
         else
         {
-            float b = -0.5092416f;
             Vector3 c = vikld.transform.localPosition;
-            c.x = (float)(b);
+            c.x = -0.5092416f;
             vikld.transform.localPosition = c;
-            float d = 3.592697f;
             Vector3 e = vikld.transform.localPosition;
-            e.y = (float)(d);
+            e.y = 3.592697f;
             vikld.transform.localPosition = e;
-            float f = 2.009643f;
             Vector3 g = vikld.transform.localPosition;
-            g.z = (float)(f);
+            g.z = 2.009643f;
             vikld.transform.localPosition = g;
         }
         // Only z changes, and only by 0.001, moving sign slightly in and out with knp29.
-        if (knp29 == bfx)
+        if (knp29)
         {
-            int b = (int)(0);
             Vector3 c = sign.transform.localPosition;
-            c.x = (float)(b);
+            c.x = 0;
             sign.transform.localPosition = c;
-            float d = -0.001401815f;
             Vector3 e = sign.transform.localPosition;
-            e.y = (float)(d);
+            e.y = -0.001401815f;
             sign.transform.localPosition = e;
-            float f = -0.004332804f;
             Vector3 g = sign.transform.localPosition;
-            g.z = (float)(f);
+            g.z = -0.004332804f;
             sign.transform.localPosition = g;
         }
         else
         {
-            int b = (int)(0);
             Vector3 c = sign.transform.localPosition;
-            c.x = (float)(b);
+            c.x = 0;
             sign.transform.localPosition = c;
-            float d = -0.001401815f;
             Vector3 e = sign.transform.localPosition;
-            e.y = (float)(d);
+            e.y = -0.001401815f;
             sign.transform.localPosition = e;
-            float f = -0.003332804f;
             Vector3 g = sign.transform.localPosition;
-            g.z = (float)(f);
+            g.z = -0.003332804f;
             sign.transform.localPosition = g;
         }
         // poze, knop11, knop12 and venk share one rocker pattern. x is 270 at rest and tilts to
         // 286.158 (or 305 for venk) when on, while y and z stay fixed.
-        if (knp23 == bfx)
+        if (knp23)
         {
-            float b = 286.158f;
             Vector3 c = poze.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 286.158f;
             poze.transform.localEulerAngles = c;
-            float d = 210.242f;
             Vector3 e = poze.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 210.242f;
             poze.transform.localEulerAngles = e;
-            int f = (int)(0);
             Vector3 g = poze.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 0;
             poze.transform.localEulerAngles = g;
         }
         else
         {
-            int b = (int)(270);
             Vector3 c = poze.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 270;
             poze.transform.localEulerAngles = c;
-            float d = 210.242f;
             Vector3 e = poze.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 210.242f;
             poze.transform.localEulerAngles = e;
-            int f = (int)(0);
             Vector3 g = poze.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 0;
             poze.transform.localEulerAngles = g;
         }
-        if (knp24 == bfx)
+        if (knp24)
         {
-            float b = 286.158f;
             Vector3 c = knop11.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 286.158f;
             knop11.transform.localEulerAngles = c;
-            float d = 210.242f;
             Vector3 e = knop11.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 210.242f;
             knop11.transform.localEulerAngles = e;
-            int f = (int)(0);
             Vector3 g = knop11.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 0;
             knop11.transform.localEulerAngles = g;
         }
         else
         {
-            int b = (int)(270);
             Vector3 c = knop11.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 270;
             knop11.transform.localEulerAngles = c;
-            float d = 210.242f;
             Vector3 e = knop11.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 210.242f;
             knop11.transform.localEulerAngles = e;
-            int f = (int)(0);
             Vector3 g = knop11.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 0;
             knop11.transform.localEulerAngles = g;
         }
-        if (knp25 == bfx)
+        if (knp25)
         {
-            float b = 286.158f;
             Vector3 c = knop12.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 286.158f;
             knop12.transform.localEulerAngles = c;
-            float d = 210.242f;
             Vector3 e = knop12.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 210.242f;
             knop12.transform.localEulerAngles = e;
-            int f = (int)(0);
             Vector3 g = knop12.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 0;
             knop12.transform.localEulerAngles = g;
         }
         else
         {
-            int b = (int)(270);
             Vector3 c = knop12.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 270;
             knop12.transform.localEulerAngles = c;
-            float d = 210.242f;
             Vector3 e = knop12.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 210.242f;
             knop12.transform.localEulerAngles = e;
-            int f = (int)(0);
             Vector3 g = knop12.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 0;
             knop12.transform.localEulerAngles = g;
         }
-        if (knp26 == bfx)
+        if (knp26)
         {
-            int b = (int)(305);
             Vector3 c = venk.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 305;
             venk.transform.localEulerAngles = c;
-            float d = 210.242f;
             Vector3 e = venk.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 210.242f;
             venk.transform.localEulerAngles = e;
-            int f = (int)(0);
             Vector3 g = venk.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 0;
             venk.transform.localEulerAngles = g;
         }
         else
         {
-            int b = (int)(270);
             Vector3 c = venk.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 270;
             venk.transform.localEulerAngles = c;
-            float d = 210.242f;
             Vector3 e = venk.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 210.242f;
             venk.transform.localEulerAngles = e;
-            int f = (int)(0);
             Vector3 g = venk.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 0;
             venk.transform.localEulerAngles = g;
         }
-        if (knp27 == bfx)
+        if (knp27)
         {
-            float b = 320.5165f;
             Vector3 c = vens.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 320.5165f;
             vens.transform.localEulerAngles = c;
-            float d = 208.4576f;
             Vector3 e = vens.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 208.4576f;
             vens.transform.localEulerAngles = e;
-            float f = 4.736277f;
             Vector3 g = vens.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 4.736277f;
             vens.transform.localEulerAngles = g;
         }
         else
         {
-            float b = 286.4335f;
             Vector3 c = vens.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 286.4335f;
             vens.transform.localEulerAngles = c;
-            float d = 201.0704f;
             Vector3 e = vens.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 201.0704f;
             vens.transform.localEulerAngles = e;
-            float f = 8.861039f;
             Vector3 g = vens.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 8.861039f;
             vens.transform.localEulerAngles = g;
         }
         // The two vbus poses differ by 180 in both y and z. Together with the nearly equal x
         // values, this is a flip of the part rather than a small tilt. Keep the two branches
         // paired if either one is edited.
-        if (knp28 == bfx)
+        if (knp28)
         {
-            float b = 283.4396f;
             Vector3 c = vbus.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 283.4396f;
             vbus.transform.localEulerAngles = c;
-            float d = 210.7296f;
             Vector3 e = vbus.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 210.7296f;
             vbus.transform.localEulerAngles = e;
-            float f = 2.571377e-05f;
             Vector3 g = vbus.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 2.571377e-05f;
             vbus.transform.localEulerAngles = g;
         }
         else
         {
-            float b = 284.0482f;
             Vector3 c = vbus.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 284.0482f;
             vbus.transform.localEulerAngles = c;
-            float d = 30.72961f;
             Vector3 e = vbus.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 30.72961f;
             vbus.transform.localEulerAngles = e;
-            int f = (int)(180);
             Vector3 g = vbus.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 180;
             vbus.transform.localEulerAngles = g;
         }
         // Rising edge of knp11. bul latches so the wiper toggle runs once per press, not once per
         // frame. It is cleared here and set again by the falling-edge block below. The knob pair
         // b/knop2 swaps between 290 and 270.
-        if (knp11 == bfx)
+        if (knp11)
         {
-            if (bul == bfx)
+            if (bul)
             {
-                int b = (int)(290);
-                Vector3 c = this.b.transform.localEulerAngles;
-                c.x = (float)(b);
-                this.b.transform.localEulerAngles = c;
-                int d = (int)(270);
+                Vector3 c = b.transform.localEulerAngles;
+                c.x = 290;
+                b.transform.localEulerAngles = c;
                 Vector3 e = knop2.transform.localEulerAngles;
-                e.x = (float)(d);
+                e.x = 270;
                 knop2.transform.localEulerAngles = e;
                 // The drt1 count decides direction. An odd count plays dvm1/dvz1 forward at 0.65.
                 // An even count plays them backward from the end. Each press or release therefore
                 // flips the part between its two end poses.
                 dvrm1.animation.Play("dvm1");
                 dvrz1.animation.Play("dvz1");
-                a = (bool)(false);
                 drt1++;
                 // If a forward clip has already finished (time back at 0 and the state disabled),
                 // this moves it to its end so the next reverse run starts from the right pose. The
                 // drt1 != 0 test always holds here, because drt1 was just incremented from a
                 // non-negative count.
-                if ((dvrm1.animation["dvm1"].time == 0 && !dvrm1.animation["dvm1"].enabled && dvrm1.animation["dvm1"].speed == 0.65f && drt1 != 0))
+                if (dvrm1.animation["dvm1"].time == 0 && !dvrm1.animation["dvm1"].enabled && dvrm1.animation["dvm1"].speed == 0.65f && drt1 != 0)
                 {
                     dvrm1.animation["dvm1"].time = dvrm1.animation["dvm1"].length;
                 }
-                if ((dvrz1.animation["dvz1"].time == 0 && !dvrz1.animation["dvz1"].enabled && dvrz1.animation["dvz1"].speed == 0.65f && drt1 != 0))
+                if (dvrz1.animation["dvz1"].time == 0 && !dvrz1.animation["dvz1"].enabled && dvrz1.animation["dvz1"].speed == 0.65f && drt1 != 0)
                 {
                     dvrz1.animation["dvz1"].time = dvrz1.animation["dvz1"].length;
                 }
@@ -668,33 +598,31 @@ public class knop1 : MonoBehaviour
                     dvrm1.animation["dvm1"].time = dvrm1.animation["dvm1"].length;
                     dvrz1.animation["dvz1"].time = dvrz1.animation["dvz1"].length;
                 }
-                bul = (bool)(false);
+                bul = false;
                 // Clears knp locally in the frame knp11 rises, so none of the knp==11..21 drag
                 // blocks below act on this frame's selection. It is read again from knop2 next
                 // frame.
-                knp = (int)(0);
+                knp = 0;
             }
         }
         // Falling edge of knp11. The knobs return to 270/290 and the same toggle runs again, so
         // drt1 advances on both press and release.
-        if ((!knp11 && !bul))
+        if (!knp11 && !bul)
         {
-            int b = (int)(270);
-            Vector3 c = this.b.transform.localEulerAngles;
-            c.x = (float)(b);
-            this.b.transform.localEulerAngles = c;
-            int d = (int)(290);
+            Vector3 c = b.transform.localEulerAngles;
+            c.x = 270;
+            b.transform.localEulerAngles = c;
             Vector3 e = knop2.transform.localEulerAngles;
-            e.x = (float)(d);
+            e.x = 290;
             knop2.transform.localEulerAngles = e;
             dvrm1.animation.Play("dvm1");
             dvrz1.animation.Play("dvz1");
             drt1++;
-            if ((dvrm1.animation["dvm1"].time == 0 && !dvrm1.animation["dvm1"].enabled && dvrm1.animation["dvm1"].speed == 0.65f && drt1 != 0))
+            if (dvrm1.animation["dvm1"].time == 0 && !dvrm1.animation["dvm1"].enabled && dvrm1.animation["dvm1"].speed == 0.65f && drt1 != 0)
             {
                 dvrm1.animation["dvm1"].time = dvrm1.animation["dvm1"].length;
             }
-            if ((dvrz1.animation["dvz1"].time == 0 && !dvrz1.animation["dvz1"].enabled && dvrz1.animation["dvz1"].speed == 0.65f && drt1 != 0))
+            if (dvrz1.animation["dvz1"].time == 0 && !dvrz1.animation["dvz1"].enabled && dvrz1.animation["dvz1"].speed == 0.65f && drt1 != 0)
             {
                 dvrz1.animation["dvz1"].time = dvrz1.animation["dvz1"].length;
             }
@@ -710,30 +638,28 @@ public class knop1 : MonoBehaviour
                 dvrm1.animation["dvm1"].time = dvrm1.animation["dvm1"].length;
                 dvrz1.animation["dvz1"].time = dvrz1.animation["dvz1"].length;
             }
-            bul = (bool)(true);
+            bul = true;
         }
         // Same latched toggle as above for knp12, with knop3/knop4 and the dvm2/dvz2 clips counted
         // by drt2.
-        if (knp12 == bfx)
+        if (knp12)
         {
-            if (bul0 == bfx)
+            if (bul0)
             {
-                int b = (int)(290);
                 Vector3 c = knop3.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 290;
                 knop3.transform.localEulerAngles = c;
-                int d = (int)(270);
                 Vector3 e = knop4.transform.localEulerAngles;
-                e.x = (float)(d);
+                e.x = 270;
                 knop4.transform.localEulerAngles = e;
                 dvrm2.animation.Play("dvm2");
                 dvrz2.animation.Play("dvz2");
                 drt2++;
-                if ((dvrm2.animation["dvm2"].time == 0 && !dvrm2.animation["dvm2"].enabled && dvrm2.animation["dvm2"].speed == 0.65f && drt2 != 0))
+                if (dvrm2.animation["dvm2"].time == 0 && !dvrm2.animation["dvm2"].enabled && dvrm2.animation["dvm2"].speed == 0.65f && drt2 != 0)
                 {
                     dvrm2.animation["dvm2"].time = dvrm2.animation["dvm2"].length;
                 }
-                if ((dvrz2.animation["dvz2"].time == 0 && !dvrz2.animation["dvz2"].enabled && dvrz2.animation["dvz2"].speed == 0.65f && drt2 != 0))
+                if (dvrz2.animation["dvz2"].time == 0 && !dvrz2.animation["dvz2"].enabled && dvrz2.animation["dvz2"].speed == 0.65f && drt2 != 0)
                 {
                     dvrz2.animation["dvz2"].time = dvrz2.animation["dvz2"].length;
                 }
@@ -749,27 +675,25 @@ public class knop1 : MonoBehaviour
                     dvrm2.animation["dvm2"].time = dvrm2.animation["dvm2"].length;
                     dvrz2.animation["dvz2"].time = dvrz2.animation["dvz2"].length;
                 }
-                bul0 = (bool)(false);
+                bul0 = false;
             }
         }
-        if ((!knp12 && !bul0))
+        if (!knp12 && !bul0)
         {
-            int b = (int)(270);
             Vector3 c = knop3.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 270;
             knop3.transform.localEulerAngles = c;
-            int d = (int)(290);
             Vector3 e = knop4.transform.localEulerAngles;
-            e.x = (float)(d);
+            e.x = 290;
             knop4.transform.localEulerAngles = e;
             dvrm2.animation.Play("dvm2");
             dvrz2.animation.Play("dvz2");
             drt2++;
-            if ((dvrm2.animation["dvm2"].time == 0 && !dvrm2.animation["dvm2"].enabled && dvrm2.animation["dvm2"].speed == 0.65f && drt2 != 0))
+            if (dvrm2.animation["dvm2"].time == 0 && !dvrm2.animation["dvm2"].enabled && dvrm2.animation["dvm2"].speed == 0.65f && drt2 != 0)
             {
                 dvrm2.animation["dvm2"].time = dvrm2.animation["dvm2"].length;
             }
-            if ((dvrz2.animation["dvz2"].time == 0 && !dvrz2.animation["dvz2"].enabled && dvrz2.animation["dvz2"].speed == 0.65f && drt2 != 0))
+            if (dvrz2.animation["dvz2"].time == 0 && !dvrz2.animation["dvz2"].enabled && dvrz2.animation["dvz2"].speed == 0.65f && drt2 != 0)
             {
                 dvrz2.animation["dvz2"].time = dvrz2.animation["dvz2"].length;
             }
@@ -785,32 +709,30 @@ public class knop1 : MonoBehaviour
                 dvrm2.animation["dvm2"].time = dvrm2.animation["dvm2"].length;
                 dvrz2.animation["dvz2"].time = dvrz2.animation["dvz2"].length;
             }
-            bul0 = (bool)(true);
+            bul0 = true;
         }
         // Same latched toggle for knp13. It drives two pairs at once (dvrm3/dvrz3 and
         // dvrm4/dvrz4), both sharing the drt3 parity so they stay in step.
-        if (knp13 == bfx)
+        if (knp13)
         {
-            if (bul1 == bfx)
+            if (bul1)
             {
-                int b = (int)(290);
                 Vector3 c = knop5.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 290;
                 knop5.transform.localEulerAngles = c;
-                int d = (int)(270);
                 Vector3 e = knop6.transform.localEulerAngles;
-                e.x = (float)(d);
+                e.x = 270;
                 knop6.transform.localEulerAngles = e;
                 dvrm3.animation.Play("dvm1");
                 dvrz3.animation.Play("dvz3");
                 dvrm4.animation.Play("dvm2");
                 dvrz4.animation.Play("dvz4");
                 drt3++;
-                if ((dvrm3.animation["dvm1"].time == 0 && !dvrm3.animation["dvm1"].enabled && dvrm3.animation["dvm1"].speed == 0.65f && drt3 != 0))
+                if (dvrm3.animation["dvm1"].time == 0 && !dvrm3.animation["dvm1"].enabled && dvrm3.animation["dvm1"].speed == 0.65f && drt3 != 0)
                 {
                     dvrm3.animation["dvm1"].time = dvrm3.animation["dvm1"].length;
                 }
-                if ((dvrz3.animation["dvz3"].time == 0 && !dvrz3.animation["dvz3"].enabled && dvrz3.animation["dvz3"].speed == 0.65f && drt3 != 0))
+                if (dvrz3.animation["dvz3"].time == 0 && !dvrz3.animation["dvz3"].enabled && dvrz3.animation["dvz3"].speed == 0.65f && drt3 != 0)
                 {
                     dvrz3.animation["dvz3"].time = dvrz3.animation["dvz3"].length;
                 }
@@ -826,11 +748,11 @@ public class knop1 : MonoBehaviour
                     dvrm3.animation["dvm1"].time = dvrm3.animation["dvm1"].length;
                     dvrz3.animation["dvz3"].time = dvrz3.animation["dvz3"].length;
                 }
-                if ((dvrm4.animation["dvm2"].time == 0 && !dvrm4.animation["dvm2"].enabled && dvrm4.animation["dvm2"].speed == 0.65f && drt3 != 0))
+                if (dvrm4.animation["dvm2"].time == 0 && !dvrm4.animation["dvm2"].enabled && dvrm4.animation["dvm2"].speed == 0.65f && drt3 != 0)
                 {
                     dvrm4.animation["dvm2"].time = dvrm4.animation["dvm2"].length;
                 }
-                if ((dvrz4.animation["dvz4"].time == 0 && !dvrz4.animation["dvz4"].enabled && dvrz4.animation["dvz4"].speed == 0.65f && drt3 != 0))
+                if (dvrz4.animation["dvz4"].time == 0 && !dvrz4.animation["dvz4"].enabled && dvrz4.animation["dvz4"].speed == 0.65f && drt3 != 0)
                 {
                     dvrz4.animation["dvz4"].time = dvrz4.animation["dvz4"].length;
                 }
@@ -846,29 +768,27 @@ public class knop1 : MonoBehaviour
                     dvrm4.animation["dvm2"].time = dvrm4.animation["dvm2"].length;
                     dvrz4.animation["dvz4"].time = dvrz4.animation["dvz4"].length;
                 }
-                bul1 = (bool)(false);
+                bul1 = false;
             }
         }
-        if ((!knp13 && !bul1))
+        if (!knp13 && !bul1)
         {
-            int b = (int)(270);
             Vector3 c = knop5.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 270;
             knop5.transform.localEulerAngles = c;
-            int d = (int)(290);
             Vector3 e = knop6.transform.localEulerAngles;
-            e.x = (float)(d);
+            e.x = 290;
             knop6.transform.localEulerAngles = e;
             dvrm3.animation.Play("dvm1");
             dvrz3.animation.Play("dvz3");
             dvrm4.animation.Play("dvm2");
             dvrz4.animation.Play("dvz4");
             drt3++;
-            if ((dvrm3.animation["dvm1"].time == 0 && !dvrm3.animation["dvm1"].enabled && dvrm3.animation["dvm1"].speed == 0.65f && drt3 != 0))
+            if (dvrm3.animation["dvm1"].time == 0 && !dvrm3.animation["dvm1"].enabled && dvrm3.animation["dvm1"].speed == 0.65f && drt3 != 0)
             {
                 dvrm3.animation["dvm1"].time = dvrm3.animation["dvm1"].length;
             }
-            if ((dvrz3.animation["dvz3"].time == 0 && !dvrz3.animation["dvz3"].enabled && dvrz3.animation["dvz3"].speed == 0.65f && drt3 != 0))
+            if (dvrz3.animation["dvz3"].time == 0 && !dvrz3.animation["dvz3"].enabled && dvrz3.animation["dvz3"].speed == 0.65f && drt3 != 0)
             {
                 dvrz3.animation["dvz3"].time = dvrz3.animation["dvz3"].length;
             }
@@ -884,11 +804,11 @@ public class knop1 : MonoBehaviour
                 dvrm3.animation["dvm1"].time = dvrm3.animation["dvm1"].length;
                 dvrz3.animation["dvz3"].time = dvrz3.animation["dvz3"].length;
             }
-            if ((dvrm4.animation["dvm2"].time == 0 && !dvrm4.animation["dvm2"].enabled && dvrm4.animation["dvm2"].speed == 0.65f && drt3 != 0))
+            if (dvrm4.animation["dvm2"].time == 0 && !dvrm4.animation["dvm2"].enabled && dvrm4.animation["dvm2"].speed == 0.65f && drt3 != 0)
             {
                 dvrm4.animation["dvm2"].time = dvrm4.animation["dvm2"].length;
             }
-            if ((dvrz4.animation["dvz4"].time == 0 && !dvrz4.animation["dvz4"].enabled && dvrz4.animation["dvz4"].speed == 0.65f && drt3 != 0))
+            if (dvrz4.animation["dvz4"].time == 0 && !dvrz4.animation["dvz4"].enabled && dvrz4.animation["dvz4"].speed == 0.65f && drt3 != 0)
             {
                 dvrz4.animation["dvz4"].time = dvrz4.animation["dvz4"].length;
             }
@@ -904,31 +824,29 @@ public class knop1 : MonoBehaviour
                 dvrm4.animation["dvm2"].time = dvrm4.animation["dvm2"].length;
                 dvrz4.animation["dvz4"].time = dvrz4.animation["dvz4"].length;
             }
-            bul1 = (bool)(true);
+            bul1 = true;
         }
         // Same latched toggle for knp14 on dvrm5/dvrz5 and dvrm6/dvrz6, counted by drt4.
-        if (knp14 == bfx)
+        if (knp14)
         {
-            if (bul2 == bfx)
+            if (bul2)
             {
-                int b = (int)(290);
                 Vector3 c = knop7.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 290;
                 knop7.transform.localEulerAngles = c;
-                int d = (int)(270);
                 Vector3 e = knop8.transform.localEulerAngles;
-                e.x = (float)(d);
+                e.x = 270;
                 knop8.transform.localEulerAngles = e;
                 dvrm5.animation.Play("dvm1");
                 dvrz5.animation.Play("dvz5");
                 dvrm6.animation.Play("dvm2");
                 dvrz6.animation.Play("dvz6");
                 drt4++;
-                if ((dvrm5.animation["dvm1"].time == 0 && !dvrm5.animation["dvm1"].enabled && dvrm5.animation["dvm1"].speed == 0.65f && drt4 != 0))
+                if (dvrm5.animation["dvm1"].time == 0 && !dvrm5.animation["dvm1"].enabled && dvrm5.animation["dvm1"].speed == 0.65f && drt4 != 0)
                 {
                     dvrm5.animation["dvm1"].time = dvrm5.animation["dvm1"].length;
                 }
-                if ((dvrz5.animation["dvz5"].time == 0 && !dvrz5.animation["dvz5"].enabled && dvrz5.animation["dvz5"].speed == 0.65f && drt4 != 0))
+                if (dvrz5.animation["dvz5"].time == 0 && !dvrz5.animation["dvz5"].enabled && dvrz5.animation["dvz5"].speed == 0.65f && drt4 != 0)
                 {
                     dvrz5.animation["dvz5"].time = dvrz5.animation["dvz5"].length;
                 }
@@ -944,11 +862,11 @@ public class knop1 : MonoBehaviour
                     dvrm5.animation["dvm1"].time = dvrm5.animation["dvm1"].length;
                     dvrz5.animation["dvz5"].time = dvrz5.animation["dvz5"].length;
                 }
-                if ((dvrm6.animation["dvm2"].time == 0 && !dvrm6.animation["dvm2"].enabled && dvrm6.animation["dvm2"].speed == 0.65f && drt4 != 0))
+                if (dvrm6.animation["dvm2"].time == 0 && !dvrm6.animation["dvm2"].enabled && dvrm6.animation["dvm2"].speed == 0.65f && drt4 != 0)
                 {
                     dvrm6.animation["dvm2"].time = dvrm6.animation["dvm2"].length;
                 }
-                if ((dvrz6.animation["dvz6"].time == 0 && !dvrz6.animation["dvz6"].enabled && dvrz6.animation["dvz6"].speed == 0.65f && drt4 != 0))
+                if (dvrz6.animation["dvz6"].time == 0 && !dvrz6.animation["dvz6"].enabled && dvrz6.animation["dvz6"].speed == 0.65f && drt4 != 0)
                 {
                     dvrz6.animation["dvz6"].time = dvrz6.animation["dvz6"].length;
                 }
@@ -964,29 +882,27 @@ public class knop1 : MonoBehaviour
                     dvrm6.animation["dvm2"].time = dvrm6.animation["dvm2"].length;
                     dvrz6.animation["dvz6"].time = dvrz6.animation["dvz6"].length;
                 }
-                bul2 = (bool)(false);
+                bul2 = false;
             }
         }
-        if ((!knp14 && !bul2))
+        if (!knp14 && !bul2)
         {
-            int b = (int)(270);
             Vector3 c = knop7.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 270;
             knop7.transform.localEulerAngles = c;
-            int d = (int)(290);
             Vector3 e = knop8.transform.localEulerAngles;
-            e.x = (float)(d);
+            e.x = 290;
             knop8.transform.localEulerAngles = e;
             dvrm5.animation.Play("dvm1");
             dvrz5.animation.Play("dvz5");
             dvrm6.animation.Play("dvm2");
             dvrz6.animation.Play("dvz6");
             drt4++;
-            if ((dvrm5.animation["dvm1"].time == 0 && !dvrm5.animation["dvm1"].enabled && dvrm5.animation["dvm1"].speed == 0.65f && drt4 != 0))
+            if (dvrm5.animation["dvm1"].time == 0 && !dvrm5.animation["dvm1"].enabled && dvrm5.animation["dvm1"].speed == 0.65f && drt4 != 0)
             {
                 dvrm5.animation["dvm1"].time = dvrm5.animation["dvm1"].length;
             }
-            if ((dvrz5.animation["dvz5"].time == 0 && !dvrz5.animation["dvz5"].enabled && dvrz5.animation["dvz5"].speed == 0.65f && drt4 != 0))
+            if (dvrz5.animation["dvz5"].time == 0 && !dvrz5.animation["dvz5"].enabled && dvrz5.animation["dvz5"].speed == 0.65f && drt4 != 0)
             {
                 dvrz5.animation["dvz5"].time = dvrz5.animation["dvz5"].length;
             }
@@ -1002,11 +918,11 @@ public class knop1 : MonoBehaviour
                 dvrm5.animation["dvm1"].time = dvrm5.animation["dvm1"].length;
                 dvrz5.animation["dvz5"].time = dvrz5.animation["dvz5"].length;
             }
-            if ((dvrm6.animation["dvm2"].time == 0 && !dvrm6.animation["dvm2"].enabled && dvrm6.animation["dvm2"].speed == 0.65f && drt4 != 0))
+            if (dvrm6.animation["dvm2"].time == 0 && !dvrm6.animation["dvm2"].enabled && dvrm6.animation["dvm2"].speed == 0.65f && drt4 != 0)
             {
                 dvrm6.animation["dvm2"].time = dvrm6.animation["dvm2"].length;
             }
-            if ((dvrz6.animation["dvz6"].time == 0 && !dvrz6.animation["dvz6"].enabled && dvrz6.animation["dvz6"].speed == 0.65f && drt4 != 0))
+            if (dvrz6.animation["dvz6"].time == 0 && !dvrz6.animation["dvz6"].enabled && dvrz6.animation["dvz6"].speed == 0.65f && drt4 != 0)
             {
                 dvrz6.animation["dvz6"].time = dvrz6.animation["dvz6"].length;
             }
@@ -1022,29 +938,25 @@ public class knop1 : MonoBehaviour
                 dvrm6.animation["dvm2"].time = dvrm6.animation["dvm2"].length;
                 dvrz6.animation["dvz6"].time = dvrz6.animation["dvz6"].length;
             }
-            bul2 = (bool)(true);
+            bul2 = true;
         }
         // knp15 is a plain two-state rocker with no latch. Both poses are rewritten every frame.
-        if (knp15 == bfx)
+        if (knp15)
         {
-            int b = (int)(285);
             Vector3 c = knop9.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 285;
             knop9.transform.localEulerAngles = c;
-            int d = (int)(270);
             Vector3 e = knop10.transform.localEulerAngles;
-            e.x = (float)(d);
+            e.x = 270;
             knop10.transform.localEulerAngles = e;
         }
         if (!knp15)
         {
-            int b = (int)(270);
             Vector3 c = knop9.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 270;
             knop9.transform.localEulerAngles = c;
-            int d = (int)(290);
             Vector3 e = knop10.transform.localEulerAngles;
-            e.x = (float)(d);
+            e.x = 290;
             knop10.transform.localEulerAngles = e;
         }
         // knp holds the control currently selected in knop2. Values 11 to 14 pick one switch to
@@ -1052,165 +964,135 @@ public class knop1 : MonoBehaviour
         // it.
         if (knp == 11)
         {
-            if (knp1 == bfx)
+            if (knp1)
             {
-                float b = 286.5386f;
                 Vector3 c = svkb.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 286.5386f;
                 svkb.transform.localEulerAngles = c;
-                float d = 199.4822f;
                 Vector3 e = svkb.transform.localEulerAngles;
-                e.y = (float)(d);
+                e.y = 199.4822f;
                 svkb.transform.localEulerAngles = e;
-                float f = 10.16036f;
                 Vector3 g = svkb.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 10.16036f;
                 svkb.transform.localEulerAngles = g;
             }
             else
             {
-                float b = 284.5394f;
                 Vector3 c = svkb.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 284.5394f;
                 svkb.transform.localEulerAngles = c;
-                float d = 30.48729f;
                 Vector3 e = svkb.transform.localEulerAngles;
-                e.y = (float)(d);
+                e.y = 30.48729f;
                 svkb.transform.localEulerAngles = e;
-                float f = 178.42f;
                 Vector3 g = svkb.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 178.42f;
                 svkb.transform.localEulerAngles = g;
             }
         }
         if (knp == 12)
         {
-            if (knp2 == bfx)
+            if (knp2)
             {
-                float b = 286.5386f;
                 Vector3 c = svsl3.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 286.5386f;
                 svsl3.transform.localEulerAngles = c;
-                float d = 199.4822f;
                 Vector3 e = svsl3.transform.localEulerAngles;
-                e.y = (float)(d);
+                e.y = 199.4822f;
                 svsl3.transform.localEulerAngles = e;
-                float f = 10.16036f;
                 Vector3 g = svsl3.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 10.16036f;
                 svsl3.transform.localEulerAngles = g;
             }
             else
             {
-                float b = 284.5394f;
                 Vector3 c = svsl3.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 284.5394f;
                 svsl3.transform.localEulerAngles = c;
-                float d = 30.48729f;
                 Vector3 e = svsl3.transform.localEulerAngles;
-                e.y = (float)(d);
+                e.y = 30.48729f;
                 svsl3.transform.localEulerAngles = e;
-                float f = 178.42f;
                 Vector3 g = svsl3.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 178.42f;
                 svsl3.transform.localEulerAngles = g;
             }
         }
         if (knp == 13)
         {
-            if (knp3 == bfx)
+            if (knp3)
             {
-                float b = 286.5386f;
                 Vector3 c = svsl2.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 286.5386f;
                 svsl2.transform.localEulerAngles = c;
-                float d = 199.4822f;
                 Vector3 e = svsl2.transform.localEulerAngles;
-                e.y = (float)(d);
+                e.y = 199.4822f;
                 svsl2.transform.localEulerAngles = e;
-                float f = 10.16036f;
                 Vector3 g = svsl2.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 10.16036f;
                 svsl2.transform.localEulerAngles = g;
             }
             else
             {
-                float b = 284.5394f;
                 Vector3 c = svsl2.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 284.5394f;
                 svsl2.transform.localEulerAngles = c;
-                float d = 30.48729f;
                 Vector3 e = svsl2.transform.localEulerAngles;
-                e.y = (float)(d);
+                e.y = 30.48729f;
                 svsl2.transform.localEulerAngles = e;
-                float f = 178.42f;
                 Vector3 g = svsl2.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 178.42f;
                 svsl2.transform.localEulerAngles = g;
             }
         }
         // svsl1 uses the same pose pair as retarder, unlike the pair used by svkb/svsl3/svsl2.
         if (knp == 14)
         {
-            if (knp4 == bfx)
+            if (knp4)
             {
-                float b = 292.5143f;
                 Vector3 c = svsl1.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 292.5143f;
                 svsl1.transform.localEulerAngles = c;
-                float d = 209.2877f;
                 Vector3 e = svsl1.transform.localEulerAngles;
-                e.y = (float)(d);
+                e.y = 209.2877f;
                 svsl1.transform.localEulerAngles = e;
-                float f = 0.5285729f;
                 Vector3 g = svsl1.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 0.5285729f;
                 svsl1.transform.localEulerAngles = g;
             }
             else
             {
-                float b = 284.5398f;
                 Vector3 c = svsl1.transform.localEulerAngles;
-                c.x = (float)(b);
+                c.x = 284.5398f;
                 svsl1.transform.localEulerAngles = c;
-                float d = 30.55635f;
                 Vector3 e = svsl1.transform.localEulerAngles;
-                e.y = (float)(d);
+                e.y = 30.55635f;
                 svsl1.transform.localEulerAngles = e;
-                float f = 179.1938f;
                 Vector3 g = svsl1.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 179.1938f;
                 svsl1.transform.localEulerAngles = g;
             }
         }
-        if (knp16 == bfx)
+        if (knp16)
         {
-            float b = 292.5143f;
             Vector3 c = retarder.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 292.5143f;
             retarder.transform.localEulerAngles = c;
-            float d = 209.2877f;
             Vector3 e = retarder.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 209.2877f;
             retarder.transform.localEulerAngles = e;
-            float f = 0.5285729f;
             Vector3 g = retarder.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 0.5285729f;
             retarder.transform.localEulerAngles = g;
         }
         else
         {
-            float b = 284.5398f;
             Vector3 c = retarder.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 284.5398f;
             retarder.transform.localEulerAngles = c;
-            float d = 30.55635f;
             Vector3 e = retarder.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 30.55635f;
             retarder.transform.localEulerAngles = e;
-            float f = 179.1938f;
             Vector3 g = retarder.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 179.1938f;
             retarder.transform.localEulerAngles = g;
         }
         // While the key (knp 15) is grabbed, the angle is the stored angle plus 12.5 degrees per
@@ -1219,41 +1101,35 @@ public class knop1 : MonoBehaviour
         // (out) and 3.57106 (pushed in).
         if (knp == 15)
         {
-            float b = sf + 12.5f * sd;
             Vector3 c = kluch.transform.localEulerAngles;
-            c.z = (float)(b);
+            c.z = sf + 12.5f * sd;
             kluch.transform.localEulerAngles = c;
-            float d = sv - 0.0025f * sa;
             Vector3 e = kluch.transform.localPosition;
-            e.y = (float)(d);
+            e.y = sv - 0.0025f * sa;
             kluch.transform.localPosition = e;
             if (!(kluch.transform.localPosition.y >= 3.555215f))
             {
-                float f = 3.555215f;
                 Vector3 g = kluch.transform.localPosition;
-                g.y = (float)(f);
+                g.y = 3.555215f;
                 kluch.transform.localPosition = g;
             }
             if (!(kluch.transform.localPosition.y <= 3.57106f))
             {
-                float f = 3.57106f;
                 Vector3 g = kluch.transform.localPosition;
-                g.y = (float)(f);
+                g.y = 3.57106f;
                 kluch.transform.localPosition = g;
             }
             // Wraps z into 0..360 so the range tests below work on one interval.
             if (!(kluch.transform.localEulerAngles.z <= 360))
             {
-                float f = kluch.transform.localEulerAngles.z - 360;
                 Vector3 g = kluch.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = kluch.transform.localEulerAngles.z - 360;
                 kluch.transform.localEulerAngles = g;
             }
             if (!(kluch.transform.localEulerAngles.z >= 0))
             {
-                float f = kluch.transform.localEulerAngles.z + 360;
                 Vector3 g = kluch.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = kluch.transform.localEulerAngles.z + 360;
                 kluch.transform.localEulerAngles = g;
             }
             // The key turns between 310.7338 and 46.21626 through 0. 132 splits the dead zone:
@@ -1263,9 +1139,8 @@ public class knop1 : MonoBehaviour
             {
                 if (!(kluch.transform.localEulerAngles.z >= 310.7338f))
                 {
-                    float f = 310.7338f;
                     Vector3 g = kluch.transform.localEulerAngles;
-                    g.z = (float)(f);
+                    g.z = 310.7338f;
                     kluch.transform.localEulerAngles = g;
                 }
             }
@@ -1273,9 +1148,8 @@ public class knop1 : MonoBehaviour
             {
                 if (!(kluch.transform.localEulerAngles.z <= 46.21626f))
                 {
-                    float f = 46.21626f;
                     Vector3 g = kluch.transform.localEulerAngles;
-                    g.z = (float)(f);
+                    g.z = 46.21626f;
                     kluch.transform.localEulerAngles = g;
                 }
             }
@@ -1286,9 +1160,8 @@ public class knop1 : MonoBehaviour
             {
                 if (!(kluch.transform.localEulerAngles.z > 335.70676f))
                 {
-                    float f = 310.7338f;
                     Vector3 g = kluch.transform.localEulerAngles;
-                    g.z = (float)(f);
+                    g.z = 310.7338f;
                     kluch.transform.localEulerAngles = g;
                 }
             }
@@ -1296,9 +1169,8 @@ public class knop1 : MonoBehaviour
             {
                 if (!(kluch.transform.localEulerAngles.z > 360))
                 {
-                    float f = 0.6796868f;
                     Vector3 g = kluch.transform.localEulerAngles;
-                    g.z = (float)(f);
+                    g.z = 0.6796868f;
                     kluch.transform.localEulerAngles = g;
                 }
             }
@@ -1306,9 +1178,8 @@ public class knop1 : MonoBehaviour
             {
                 if (!(kluch.transform.localEulerAngles.z >= 23.447973f))
                 {
-                    float f = 0.6796868f;
                     Vector3 g = kluch.transform.localEulerAngles;
-                    g.z = (float)(f);
+                    g.z = 0.6796868f;
                     kluch.transform.localEulerAngles = g;
                 }
             }
@@ -1316,9 +1187,8 @@ public class knop1 : MonoBehaviour
             {
                 if (!(kluch.transform.localEulerAngles.z >= 46.21626f))
                 {
-                    float f = 46.21626f;
                     Vector3 g = kluch.transform.localEulerAngles;
-                    g.z = (float)(f);
+                    g.z = 46.21626f;
                     kluch.transform.localEulerAngles = g;
                 }
             }
@@ -1327,34 +1197,28 @@ public class knop1 : MonoBehaviour
         }
         // knp5 is an int, so this late-bound comparison with true decides between the hazard
         // button's pressed and released positions. knp5 is also reset to 0 whenever knp is not 21.
-        if (RuntimeServices.EqualityOperator(knp5, (bool)true))
+        if (RuntimeServices.EqualityOperator(knp5, true))
         {
-            float b = -0.4577091f;
             Vector3 c = avar.transform.localPosition;
-            c.x = (float)(b);
+            c.x = -0.4577091f;
             avar.transform.localPosition = c;
-            float d = 3.585839f;
             Vector3 e = avar.transform.localPosition;
-            e.y = (float)(d);
+            e.y = 3.585839f;
             avar.transform.localPosition = e;
-            float f = 1.987558f;
             Vector3 g = avar.transform.localPosition;
-            g.z = (float)(f);
+            g.z = 1.987558f;
             avar.transform.localPosition = g;
         }
         else
         {
-            float b = -0.4586309f;
             Vector3 c = avar.transform.localPosition;
-            c.x = (float)(b);
+            c.x = -0.4586309f;
             avar.transform.localPosition = c;
-            float d = 3.592164f;
             Vector3 e = avar.transform.localPosition;
-            e.y = (float)(d);
+            e.y = 3.592164f;
             avar.transform.localPosition = e;
-            float f = 1.985521f;
             Vector3 g = avar.transform.localPosition;
-            g.z = (float)(f);
+            g.z = 1.985521f;
             avar.transform.localPosition = g;
         }
         // While the column (knp 17) is grabbed, tilt moves 2.5 degrees per unit of sg (sign
@@ -1363,66 +1227,60 @@ public class knop1 : MonoBehaviour
         // 187.5 are the midpoints. knp20/knp22 mark that a release still has to be reported.
         if (knp == 17)
         {
-            knp20 = (bool)(true);
-            knp22 = (bool)(true);
-            float b = sh - 2.5f * sg;
+            knp20 = true;
+            knp22 = true;
             Vector3 c = podrul.transform.localEulerAngles;
-            c.z = (float)(b);
+            c.z = sh - 2.5f * sg;
             podrul.transform.localEulerAngles = c;
-            float d = sk + 2.5f * sj;
             Vector3 e = podrul.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = sk + 2.5f * sj;
             podrul.transform.localEulerAngles = e;
             if (!(podrul.transform.localEulerAngles.z <= 195))
             {
-                int f = (int)(195);
                 Vector3 g = podrul.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 195;
                 podrul.transform.localEulerAngles = g;
             }
             if (!(podrul.transform.localEulerAngles.z >= 165))
             {
-                int f = (int)(165);
                 Vector3 g = podrul.transform.localEulerAngles;
-                g.z = (float)(f);
+                g.z = 165;
                 podrul.transform.localEulerAngles = g;
             }
             if (!(podrul.transform.localEulerAngles.z <= 187.5f))
             {
-                sh1 = (float)(195);
+                sh1 = 195;
             }
             if (!(podrul.transform.localEulerAngles.z >= 172.5f))
             {
-                sh1 = (float)(165);
+                sh1 = 165;
             }
             if (!(podrul.transform.localEulerAngles.z < 172.5f))
             {
                 if (!(podrul.transform.localEulerAngles.z > 187.5f))
                 {
-                    sh1 = (float)(180);
+                    sh1 = 180;
                 }
             }
             if (!(podrul.transform.localEulerAngles.y <= 195))
             {
-                int f = (int)(195);
                 Vector3 g = podrul.transform.localEulerAngles;
-                g.y = (float)(f);
+                g.y = 195;
                 podrul.transform.localEulerAngles = g;
             }
             if (!(podrul.transform.localEulerAngles.y >= 180))
             {
-                int f = (int)(180);
                 Vector3 g = podrul.transform.localEulerAngles;
-                g.y = (float)(f);
+                g.y = 180;
                 podrul.transform.localEulerAngles = g;
             }
             if (!(podrul.transform.localEulerAngles.y >= 187.5f))
             {
-                sk1 = (float)(180);
+                sk1 = 180;
             }
             if (!(podrul.transform.localEulerAngles.y < 187.5f))
             {
-                sk1 = (float)(195);
+                sk1 = 195;
             }
         }
         else
@@ -1431,41 +1289,41 @@ public class knop1 : MonoBehaviour
             // of three exclusive flags (knp25 = 180, knp24 = 195, knp23 = 165). Next frame these
             // come back as knp19/18/17 and the preset blocks at the top snap the column to the
             // exact stop. knp20 is cleared so this runs only once per release.
-            if (knp20 == bfx)
+            if (knp20)
             {
                 if (sh1 == 195)
                 {
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp25", (object)(false));
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp24", (object)(true));
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp23", (object)(false));
-                    knp20 = (bool)(false);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp25", false);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp24", true);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp23", false);
+                    knp20 = false;
                 }
                 if (sh1 == 165)
                 {
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp25", (object)(false));
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp24", (object)(false));
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp23", (object)(true));
-                    knp20 = (bool)(false);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp25", false);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp24", false);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp23", true);
+                    knp20 = false;
                 }
                 if (sh1 == 180)
                 {
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp25", (object)(true));
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp24", (object)(false));
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp23", (object)(false));
-                    knp20 = (bool)(false);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp25", true);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp24", false);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp23", false);
+                    knp20 = false;
                 }
             }
-            if (knp22 == bfx)
+            if (knp22)
             {
                 if (sk1 == 195)
                 {
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp26", (object)(true));
-                    knp22 = (bool)(false);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp26", true);
+                    knp22 = false;
                 }
                 if (sk1 == 180)
                 {
-                    RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp26", (object)(false));
-                    knp22 = (bool)(false);
+                    RuntimeServices.SetProperty(GetComponent("knop2"), "knp26", false);
+                    knp22 = false;
                 }
             }
             // When not grabbed, the live column angles become the base for the next grab.
@@ -1481,42 +1339,37 @@ public class knop1 : MonoBehaviour
             sq1 = sq + 2 * sl;
             if (!(sq1 <= 90))
             {
-                sq1 = (float)(90);
+                sq1 = 90;
             }
             if (!(sq1 >= 0))
             {
-                sq1 = (float)(0);
+                sq1 = 0;
             }
-            float b = sq1;
             Vector3 c = ruchnik.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = sq1;
             ruchnik.transform.localEulerAngles = c;
             if (!(ruchnik.transform.localEulerAngles.x >= 0))
             {
-                int d = (int)(0);
                 Vector3 e = ruchnik.transform.localEulerAngles;
-                e.x = (float)(d);
+                e.x = 0;
                 ruchnik.transform.localEulerAngles = e;
             }
             if (!(ruchnik.transform.localEulerAngles.x <= 85))
             {
-                int d = (int)(85);
                 Vector3 e = ruchnik.transform.localEulerAngles;
-                e.x = (float)(d);
+                e.x = 85;
                 ruchnik.transform.localEulerAngles = e;
             }
             if (!(ruchnik.transform.localEulerAngles.y <= 90))
             {
-                int d = (int)(0);
                 Vector3 e = ruchnik.transform.localEulerAngles;
-                e.y = (float)(d);
+                e.y = 0;
                 ruchnik.transform.localEulerAngles = e;
             }
             if (!(ruchnik.transform.localEulerAngles.z <= 90))
             {
-                int d = (int)(0);
                 Vector3 e = ruchnik.transform.localEulerAngles;
-                e.z = (float)(d);
+                e.z = 0;
                 ruchnik.transform.localEulerAngles = e;
             }
         }
@@ -1531,22 +1384,19 @@ public class knop1 : MonoBehaviour
         // frame, because sw1 is sampled at the very end of Update.
         if (knp == 19)
         {
-            float b = se - 0.002f * sw;
             Vector3 c = fortoch.transform.localPosition;
-            c.z = (float)(b);
+            c.z = se - 0.002f * sw;
             fortoch.transform.localPosition = c;
             if (!(fortoch.transform.localPosition.z <= 1.459279f))
             {
-                float d = 1.459279f;
                 Vector3 e = fortoch.transform.localPosition;
-                e.z = (float)(d);
+                e.z = 1.459279f;
                 fortoch.transform.localPosition = e;
             }
             if (!(fortoch.transform.localPosition.z >= 1.109443f))
             {
-                float d = 1.109443f;
                 Vector3 e = fortoch.transform.localPosition;
-                e.z = (float)(d);
+                e.z = 1.109443f;
                 fortoch.transform.localPosition = e;
             }
             sw2 = sw - sw1;
@@ -1567,23 +1417,20 @@ public class knop1 : MonoBehaviour
         {
             if (!(shtorka.transform.localPosition.y <= st - 0.005f * sr))
             {
-                float b = st - 0.005f * sr;
                 Vector3 c = shtorka.transform.localPosition;
-                c.y = (float)(b);
+                c.y = st - 0.005f * sr;
                 shtorka.transform.localPosition = c;
             }
             if (!(shtorka.transform.localPosition.y >= 4.468228f))
             {
-                float b = 4.468228f;
                 Vector3 c = shtorka.transform.localPosition;
-                c.y = (float)(b);
+                c.y = 4.468228f;
                 shtorka.transform.localPosition = c;
             }
             if (!(shtorka.transform.localPosition.y <= 5.094234f))
             {
-                float b = 5.094234f;
                 Vector3 c = shtorka.transform.localPosition;
-                c.y = (float)(b);
+                c.y = 5.094234f;
                 shtorka.transform.localPosition = c;
             }
             su = shtorka.transform.localPosition.y;
@@ -1598,36 +1445,31 @@ public class knop1 : MonoBehaviour
         // 5.094234. The handle springs back to rest when released.
         if (knp == 21)
         {
-            float b = 4.037752f - 0.005f * sy;
             Vector3 c = ruchshtor.transform.localPosition;
-            c.y = (float)(b);
+            c.y = 4.037752f - 0.005f * sy;
             ruchshtor.transform.localPosition = c;
             if (!(ruchshtor.transform.localPosition.y <= 4.037752f))
             {
-                float d = 4.037752f;
                 Vector3 e = ruchshtor.transform.localPosition;
-                e.y = (float)(d);
+                e.y = 4.037752f;
                 ruchshtor.transform.localPosition = e;
             }
             if (!(ruchshtor.transform.localPosition.y >= 4.002752f))
             {
-                float d = 4.002752f;
                 Vector3 e = ruchshtor.transform.localPosition;
-                e.y = (float)(d);
+                e.y = 4.002752f;
                 ruchshtor.transform.localPosition = e;
             }
             if (!(ruchshtor.transform.localPosition.y >= 4.01f))
             {
-                roolf2 = (bool)(true);
-                float d = su + 0.1f;
+                roolf2 = true;
                 Vector3 e = shtorka.transform.localPosition;
-                e.y = (float)(d);
+                e.y = su + 0.1f;
                 shtorka.transform.localPosition = e;
                 if (!(shtorka.transform.localPosition.y <= 5.094234f))
                 {
-                    float f = 5.094234f;
                     Vector3 g = shtorka.transform.localPosition;
-                    g.y = (float)(f);
+                    g.y = 5.094234f;
                     shtorka.transform.localPosition = g;
                 }
             }
@@ -1638,12 +1480,11 @@ public class knop1 : MonoBehaviour
         }
         else
         {
-            float b = 4.037752f;
             Vector3 c = ruchshtor.transform.localPosition;
-            c.y = (float)(b);
+            c.y = 4.037752f;
             ruchshtor.transform.localPosition = c;
-            roolf2 = (bool)(false);
-            knp5 = (int)(0);
+            roolf2 = false;
+            knp5 = 0;
         }
         // Wiper mode sp has four values: -1 (momentary), 0 (off), 1 (interval) and 2.1
         // (continuous). The wheel adds so*10 to sp in any mode, and the snap block below rounds
@@ -1655,45 +1496,39 @@ public class knop1 : MonoBehaviour
             if (!(t2 >= t1) && !knp6)
             {
                 t2 = t1 + t3;
-                knp6 = (bool)(true);
+                knp6 = true;
             }
-            float b = 352.5052f;
             Vector3 c = dvornik.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 352.5052f;
             dvornik.transform.localEulerAngles = c;
-            float d = 334.8953f;
             Vector3 e = dvornik.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 334.8953f;
             dvornik.transform.localEulerAngles = e;
-            float f = 180.0001f;
             Vector3 g = dvornik.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 180.0001f;
             dvornik.transform.localEulerAngles = g;
-            knp9 = (int)(1);
+            knp9 = 1;
             knp10 = 0.5f;
             if (so != 0)
             {
                 sp += so * 10;
             }
-            if (!(t2 >= t1) && knp6 == bfx)
+            if (!(t2 >= t1) && knp6)
             {
-                sp = (float)(0);
-                knp6 = (bool)(false);
+                sp = 0;
+                knp6 = false;
             }
         }
         if (sp == 0)
         {
-            float b = 329.7018f;
             Vector3 c = dvornik.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 329.7018f;
             dvornik.transform.localEulerAngles = c;
-            float d = 334.8953f;
             Vector3 e = dvornik.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 334.8953f;
             dvornik.transform.localEulerAngles = e;
-            float f = 180.0001f;
             Vector3 g = dvornik.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 180.0001f;
             dvornik.transform.localEulerAngles = g;
             if (so != 0)
             {
@@ -1703,23 +1538,20 @@ public class knop1 : MonoBehaviour
         }
         if (sp == 1)
         {
-            float b = 297.3568f;
             Vector3 c = dvornik.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 297.3568f;
             dvornik.transform.localEulerAngles = c;
-            float d = 334.8953f;
             Vector3 e = dvornik.transform.localEulerAngles;
-            e.y = (float)(d);
+            e.y = 334.8953f;
             dvornik.transform.localEulerAngles = e;
-            float f = 180.0001f;
             Vector3 g = dvornik.transform.localEulerAngles;
-            g.z = (float)(f);
+            g.z = 180.0001f;
             dvornik.transform.localEulerAngles = g;
             if (so != 0)
             {
                 sp += so * 10;
             }
-            knp9 = (int)(1);
+            knp9 = 1;
             knp10 = 1;
             // t6 is the pause after each wipe. Interval mode waits 2 s and continuous mode waits
             // 0.
@@ -1727,15 +1559,14 @@ public class knop1 : MonoBehaviour
         }
         if (sp == 2.1f)
         {
-            int b = (int)(270);
             Vector3 c = dvornik.transform.localEulerAngles;
-            c.x = (float)(b);
+            c.x = 270;
             dvornik.transform.localEulerAngles = c;
             if (so != 0)
             {
                 sp += so * 10;
             }
-            knp9 = (int)(1);
+            knp9 = 1;
             knp10 = 1;
             t6 = 0;
         }
@@ -1749,28 +1580,28 @@ public class knop1 : MonoBehaviour
         }
         if (!(sp >= 2.01f) && !(sp < 0.5f))
         {
-            sp = (float)(1);
+            sp = 1;
         }
         if (!(sp >= 0.5f) && !(sp < -0.5f))
         {
-            sp = (float)(0);
+            sp = 0;
         }
         if (!(sp >= -0.5f))
         {
-            sp = (float)(-1);
+            sp = -1;
         }
         // Forward half of a wipe. It starts only when the clip is at 0, the sweep is not already
         // reversing (knp7), a wipe is pending (knp9 > 0), knop2 reports knp49 true and the pause
         // t5 has passed. All six wiper clips are reset and driven together at speed knp10. t4
         // marks when the forward sweep ends, and knp8 ensures t4 is set once per sweep.
-        if (dvornikm1.animation["dvorm11"].time == 0 && !knp7 && knp9 > 0 && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp49"), (bool)true) && !(t5 >= t1))
+        if (dvornikm1.animation["dvorm11"].time == 0 && !knp7 && knp9 > 0 && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp49"), true) && !(t5 >= t1))
         {
-            dvornikm1.animation["dvorm11"].time = (float)(0);
-            dvornikm2.animation["dvorm11"].time = (float)(0);
-            dvorniks1.animation["dvors11"].time = (float)(0);
-            dvornikm3.animation["dvorm22"].time = (float)(0);
-            dvornikm4.animation["dvorm22"].time = (float)(0);
-            dvorniks2.animation["dvors22"].time = (float)(0);
+            dvornikm1.animation["dvorm11"].time = 0;
+            dvornikm2.animation["dvorm11"].time = 0;
+            dvorniks1.animation["dvors11"].time = 0;
+            dvornikm3.animation["dvorm22"].time = 0;
+            dvornikm4.animation["dvorm22"].time = 0;
+            dvorniks2.animation["dvors22"].time = 0;
             dvornikm1.animation["dvorm11"].speed = knp10;
             dvornikm2.animation["dvorm11"].speed = knp10;
             dvorniks1.animation["dvors11"].speed = knp10;
@@ -1780,23 +1611,23 @@ public class knop1 : MonoBehaviour
             if (!knp8)
             {
                 t4 = t1 + dvornikm1.animation["dvorm11"].length;
-                knp8 = (bool)(true);
+                knp8 = true;
             }
-            dvornikm1.animation.Play(@"dvorm11");
-            dvornikm2.animation.Play(@"dvorm11");
-            dvorniks1.animation.Play(@"dvors11");
-            dvornikm3.animation.Play(@"dvorm22");
-            dvornikm4.animation.Play(@"dvorm22");
-            dvorniks2.animation.Play(@"dvors22");
+            dvornikm1.animation.Play("dvorm11");
+            dvornikm2.animation.Play("dvorm11");
+            dvorniks1.animation.Play("dvors11");
+            dvornikm3.animation.Play("dvorm22");
+            dvornikm4.animation.Play("dvorm22");
+            dvorniks2.animation.Play("dvors22");
             if (!(t4 > t1))
             {
-                knp7 = (bool)(true);
+                knp7 = true;
             }
         }
         // Return half. All six clips play backward from their ends. When t4 passes, they reset to
         // the start at forward speed and knp9 is reduced. (int)(1 - 0.5) truncates to 0, so each
         // pending wipe is consumed by one full cycle. t5 then delays the next wipe by t6 seconds.
-        if (dvornikm1.animation["dvorm11"].time == 0 && knp7 == bfx && knp9 > 0 && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp49"), (bool)true))
+        if (dvornikm1.animation["dvorm11"].time == 0 && knp7 && knp9 > 0 && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp49"), true))
         {
             dvornikm1.animation["dvorm11"].time = dvornikm1.animation["dvorm11"].length;
             dvornikm2.animation["dvorm11"].time = dvornikm2.animation["dvorm11"].length;
@@ -1810,26 +1641,26 @@ public class knop1 : MonoBehaviour
             dvornikm3.animation["dvorm22"].speed = -knp10;
             dvornikm4.animation["dvorm22"].speed = -knp10;
             dvorniks2.animation["dvors22"].speed = -knp10;
-            if (knp8 == bfx)
+            if (knp8)
             {
                 t4 = t1 + dvornikm1.animation["dvorm11"].length;
-                knp8 = (bool)(false);
+                knp8 = false;
             }
-            dvornikm1.animation.Play(@"dvorm11");
-            dvornikm2.animation.Play(@"dvorm11");
-            dvorniks1.animation.Play(@"dvors11");
-            dvornikm3.animation.Play(@"dvorm22");
-            dvornikm4.animation.Play(@"dvorm22");
-            dvorniks2.animation.Play(@"dvors22");
+            dvornikm1.animation.Play("dvorm11");
+            dvornikm2.animation.Play("dvorm11");
+            dvorniks1.animation.Play("dvors11");
+            dvornikm3.animation.Play("dvorm22");
+            dvornikm4.animation.Play("dvorm22");
+            dvorniks2.animation.Play("dvors22");
             if (!(t4 > t1))
             {
-                knp7 = (bool)(false);
-                dvornikm1.animation["dvorm11"].time = (float)(0);
-                dvornikm2.animation["dvorm11"].time = (float)(0);
-                dvorniks1.animation["dvors11"].time = (float)(0);
-                dvornikm3.animation["dvorm22"].time = (float)(0);
-                dvornikm4.animation["dvorm22"].time = (float)(0);
-                dvorniks2.animation["dvors22"].time = (float)(0);
+                knp7 = false;
+                dvornikm1.animation["dvorm11"].time = 0;
+                dvornikm2.animation["dvorm11"].time = 0;
+                dvorniks1.animation["dvors11"].time = 0;
+                dvornikm3.animation["dvorm22"].time = 0;
+                dvornikm4.animation["dvorm22"].time = 0;
+                dvorniks2.animation["dvors22"].time = 0;
                 dvornikm1.animation["dvorm11"].speed = knp10;
                 dvornikm2.animation["dvorm11"].speed = knp10;
                 dvorniks1.animation["dvors11"].speed = knp10;
@@ -1841,38 +1672,38 @@ public class knop1 : MonoBehaviour
             t5 = t1 + t6;
         }
         // When knop2 reports knp49 false, all wiper clips stop regardless of mode.
-        if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "knp49"), (bool)false))
+        if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "knp49"), false))
         {
-            dvornikm1.animation.Stop(@"dvorm11");
-            dvornikm2.animation.Stop(@"dvorm11");
-            dvorniks1.animation.Stop(@"dvors11");
-            dvornikm3.animation.Stop(@"dvorm22");
-            dvornikm4.animation.Stop(@"dvorm22");
-            dvorniks2.animation.Stop(@"dvors22");
+            dvornikm1.animation.Stop("dvorm11");
+            dvornikm2.animation.Stop("dvorm11");
+            dvorniks1.animation.Stop("dvors11");
+            dvornikm3.animation.Stop("dvorm22");
+            dvornikm4.animation.Stop("dvorm22");
+            dvorniks2.animation.Stop("dvors22");
         }
         if (knp9 == 0)
         {
-            dvornikm1.animation.Stop(@"dvorm11");
-            dvornikm2.animation.Stop(@"dvorm11");
-            dvorniks1.animation.Stop(@"dvors11");
-            dvornikm3.animation.Stop(@"dvorm22");
-            dvornikm4.animation.Stop(@"dvorm22");
-            dvorniks2.animation.Stop(@"dvors22");
+            dvornikm1.animation.Stop("dvorm11");
+            dvornikm2.animation.Stop("dvorm11");
+            dvorniks1.animation.Stop("dvors11");
+            dvornikm3.animation.Stop("dvorm22");
+            dvornikm4.animation.Stop("dvorm22");
+            dvorniks2.animation.Stop("dvors22");
         }
         // knp49 is true only while the key height sv is at most 3.56, between the out (3.555215)
         // and pushed-in (3.57106) limits. It is written after the wiper checks, so those checks
         // always see the value from the previous frame.
         if (!(sv <= 3.56f))
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp49", (object)(false));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "knp49", false);
         }
         else
         {
-            RuntimeServices.SetProperty(GetComponent(@"knop2"), "knp49", (object)(true));
+            RuntimeServices.SetProperty(GetComponent("knop2"), "knp49", true);
         }
         // Saved last so that next frame's sw - sw1 and sr - sr1 give the change over one frame.
-        sw1 = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sw"));
-        sr1 = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent(@"knop2"), "sr"));
+        sw1 = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sw"));
+        sr1 = RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(GetComponent("knop2"), "sr"));
     }
 
     public virtual void Main()
