@@ -156,7 +156,7 @@ public class CarController : MonoBehaviour {
 	 *  @inputs nothing
 	 *  @outputs nothing
 	 */
-	void SetWheelColloderRotation() {
+	void SetWheelColliderRotation() {
 		Quaternion flqt;
 		Quaternion frqt;
 		Vector3 flPos;

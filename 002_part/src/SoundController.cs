@@ -166,13 +166,13 @@ public class SoundController : MonoBehaviour
     public GameObject dvornik2;
     public AudioClip steklochist;
 
-    private AudioSource KnopNagSourse;
-    private AudioSource KnopOtpSourse;
-    private AudioSource SignalNagSourse;
-    private AudioSource SignalDltSourse;
-    private AudioSource SignalOtpSourse;
-    private AudioSource SteklOchist1Sourse;
-    private AudioSource SteklOchist2Sourse;
+    private AudioSource KnopNagSource;
+    private AudioSource KnopOtpSource;
+    private AudioSource SignalNagSource;
+    private AudioSource SignalDltSource;
+    private AudioSource SignalOtpSource;
+    private AudioSource SteklOchist1Source;
+    private AudioSource SteklOchist2Source;
 
 
     //Ролет
@@ -186,9 +186,9 @@ public class SoundController : MonoBehaviour
     public AudioClip roolvit;
     public AudioClip roolzak;
 
-    private AudioSource RoolEndSourse;
-    private AudioSource RoolVitSourse;
-    private AudioSource RoolZakSourse;
+    private AudioSource RoolEndSource;
+    private AudioSource RoolVitSource;
+    private AudioSource RoolZakSource;
 
 
 // Retarder sounds
@@ -613,8 +613,8 @@ if (Fortochka != null)
         TurboSource100 = CreateAudioSource(turbo100, true, true, enginePos);
 
 // Create audio sources для кнопок
-        KnopNagSourse = CreateAudioSource(knopnag, false, false, panelPos);
-        KnopOtpSourse = CreateAudioSource(knopotp, false, false, panelPos);
+        KnopNagSource = CreateAudioSource(knopnag, false, false, panelPos);
+        KnopOtpSource = CreateAudioSource(knopotp, false, false, panelPos);
 
 // Create audio sources for retarder
         retarderSource47 = CreateAudioSource(retarder47, true, true, enginePos);
@@ -629,8 +629,8 @@ if (Fortochka != null)
         retarderSourceOnStr = CreateAudioSource(retarderonstr, false, false, enginePos);
 
 // Create audio sources for washers
-        SteklOchist1Sourse = CreateAudioSource(steklochist, false, false, dvornik1pos);
-        SteklOchist2Sourse = CreateAudioSource(steklochist, false, false, dvornik2pos);
+        SteklOchist1Source = CreateAudioSource(steklochist, false, false, dvornik1pos);
+        SteklOchist2Source = CreateAudioSource(steklochist, false, false, dvornik2pos);
 
 // Create audio sources for Подвески
         ppkolzvuk1 = CreateAudioSource(podveska, true, true, ppkolpos);
@@ -669,13 +669,13 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         engineThrottleSourceOn3 = CreateAudioSource(engineThrottleOn3, false, false, enginePos);
         engineNoThrottleSource = CreateAudioSource(engineNoThrottle, true, true, enginePos);
 //Signals
-        SignalNagSourse = CreateAudioSource(signalnag, false, false, panelPos);
-        SignalDltSourse = CreateAudioSource(signaldlt, true, true, panelPos);
-        SignalOtpSourse = CreateAudioSource(signalotp, false, false, panelPos);
+        SignalNagSource = CreateAudioSource(signalnag, false, false, panelPos);
+        SignalDltSource = CreateAudioSource(signaldlt, true, true, panelPos);
+        SignalOtpSource = CreateAudioSource(signalotp, false, false, panelPos);
 //Roll
-        RoolEndSourse = CreateAudioSource(roolend, false, false, roolmpos);
-        RoolVitSourse = CreateAudioSource(roolvit, true, true, roolmpos);
-        RoolZakSourse = CreateAudioSource(roolzak, false, false, roolmpos);
+        RoolEndSource = CreateAudioSource(roolend, false, false, roolmpos);
+        RoolVitSource = CreateAudioSource(roolvit, true, true, roolmpos);
+        RoolZakSource = CreateAudioSource(roolzak, false, false, roolmpos);
 //Окно
         FortDvigsource = CreateAudioSource(Fortochkadvg, true, true, fortpos);
         FortOtkrsource = CreateAudioSource(Fortochkaotk, false, false, fortpos);
@@ -1107,7 +1107,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         // Управляем громкостью кнопок
         if (knp1 && !knp1f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp1f = true;
         }
@@ -1116,7 +1116,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp1f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp1f = false;
             }
 
@@ -1124,7 +1124,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp2 && !knp2f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp2f = true;
         }
@@ -1133,7 +1133,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp2f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp2f = false;
             }
 
@@ -1141,7 +1141,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp3 && !knp3f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp3f = true;
         }
@@ -1150,7 +1150,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp3f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp3f = false;
             }
 
@@ -1158,7 +1158,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp4 && !knp4f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp4f = true;
         }
@@ -1167,7 +1167,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp4f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp4f = false;
             }
 
@@ -1175,7 +1175,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp16 && !knp16f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp16f = true;
         }
@@ -1184,7 +1184,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp16f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp16f = false;
             }
 
@@ -1192,7 +1192,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp23 && !knp23f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp23f = true;
         }
@@ -1201,7 +1201,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp23f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp23f = false;
             }
 
@@ -1209,7 +1209,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp24 && !knp24f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp24f = true;
         }
@@ -1218,7 +1218,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp24f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp24f = false;
             }
 
@@ -1226,7 +1226,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp25 && !knp25f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp25f = true;
         }
@@ -1235,7 +1235,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp25f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp25f = false;
             }
 
@@ -1243,7 +1243,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp26 && !knp26f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp26f = true;
         }
@@ -1252,7 +1252,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp26f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp26f = false;
             }
 
@@ -1260,7 +1260,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp27 && !knp27f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp27f = true;
         }
@@ -1269,7 +1269,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp27f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp27f = false;
             }
 
@@ -1277,7 +1277,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp28 && !knp28f)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
 
             knp28f = true;
         }
@@ -1286,7 +1286,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp28f)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp28f = false;
             }
 
@@ -1298,7 +1298,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         // click plays on the first frame.
         if (dvr1 && !knp11f1)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
             knp11f1 = true;
         }
 
@@ -1306,7 +1306,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp11f1)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp11f1 = false;
             }
 
@@ -1316,7 +1316,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (!knp11f2)
             {
-                KnopNagSourse.PlayOneShot(knopnag);
+                KnopNagSource.PlayOneShot(knopnag);
                 knp11f2 = true;
             }
 
@@ -1324,13 +1324,13 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (dvr1 && knp11f2)
         {
-            KnopOtpSourse.PlayOneShot(knopotp);
+            KnopOtpSource.PlayOneShot(knopotp);
             knp11f2 = false;
         }
 
         if (dvr2 && !knp12f1)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
             knp12f1 = true;
         }
 
@@ -1338,7 +1338,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp12f1)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp12f1 = false;
             }
 
@@ -1348,7 +1348,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (!knp12f2)
             {
-                KnopNagSourse.PlayOneShot(knopnag);
+                KnopNagSource.PlayOneShot(knopnag);
                 knp12f2 = true;
             }
 
@@ -1356,13 +1356,13 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (dvr2 && knp12f2)
         {
-            KnopOtpSourse.PlayOneShot(knopotp);
+            KnopOtpSource.PlayOneShot(knopotp);
             knp12f2 = false;
         }
 
         if (dvr3 && !knp13f1)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
             knp13f1 = true;
         }
 
@@ -1370,7 +1370,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp13f1)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp13f1 = false;
             }
 
@@ -1378,7 +1378,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (dvr4 && !knp14f1)
         {
-            KnopNagSourse.PlayOneShot(knopnag);
+            KnopNagSource.PlayOneShot(knopnag);
             knp14f1 = true;
         }
 
@@ -1386,7 +1386,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (knp14f1)
             {
-                KnopOtpSourse.PlayOneShot(knopotp);
+                KnopOtpSource.PlayOneShot(knopotp);
                 knp14f1 = false;
             }
 
@@ -1396,7 +1396,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (!knp14f2)
             {
-                KnopNagSourse.PlayOneShot(knopnag);
+                KnopNagSource.PlayOneShot(knopnag);
                 knp14f2 = true;
             }
 
@@ -1404,7 +1404,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (dvr4 && knp14f2)
         {
-            KnopOtpSourse.PlayOneShot(knopotp);
+            KnopOtpSource.PlayOneShot(knopotp);
             knp14f2 = false;
         }
 
@@ -1412,20 +1412,20 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
         if (knp29 && !knp29f)
         {
-            SignalNagSourse.PlayOneShot(signalnag);
+            SignalNagSource.PlayOneShot(signalnag);
             knp29f = true;
         }
 
         if (knp29 && knp29f)
         {
-            SignalDltSourse.volume = 1f;
+            SignalDltSource.volume = 1f;
         }
 
         if (!knp29)
         {
             if (knp29f)
             {
-                SignalDltSourse.volume =  0f;
+                SignalDltSource.volume =  0f;
                 knp29f = false;
             }
 
@@ -1433,14 +1433,14 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
 
 //stеклоочистители
         
-        SteklOchist1Sourse.volume = 1.0f;
-        SteklOchist2Sourse.volume = 1.0f;
+        SteklOchist1Source.volume = 1.0f;
+        SteklOchist2Source.volume = 1.0f;
 
         // The washer plays only while knp49 is also on. knp7 limits it to one squirt per press of
         // knp6.
         if (knp6 && !knp7 && knp49)
         {
-            SteklOchist1Sourse.PlayOneShot(steklochist);
+            SteklOchist1Source.PlayOneShot(steklochist);
             knp7 = true;
         }
 
@@ -1455,26 +1455,26 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (sr2 > 0.5f)
             {
-                RoolVitSourse.volume = 1f;
+                RoolVitSource.volume = 1f;
                 roolf1 = false;
             }
             else
             {
-                RoolVitSourse.volume = 0;
+                RoolVitSource.volume = 0;
             }
 
             if (rool.transform.localPosition.y < 4.47)
             {
-                RoolVitSourse.volume = 0f;
+                RoolVitSource.volume = 0f;
             }
-            RoolVitSourse.pitch = sr2/10f;
+            RoolVitSource.pitch = sr2/10f;
         }
         else
         {
-            RoolVitSourse.volume = 0f;
+            RoolVitSource.volume = 0f;
             if (!roolf1)
             {
-                RoolEndSourse.PlayOneShot(roolend);
+                RoolEndSource.PlayOneShot(roolend);
                 roolf1 = true;
             }
         }
@@ -1485,7 +1485,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             if (rool.transform.localPosition.y < 5.07f)
             {
-                RoolZakSourse.PlayOneShot(roolzak);
+                RoolZakSource.PlayOneShot(roolzak);
             }
             roolf3 = true;
         }
