@@ -10,14 +10,13 @@ public class Anime : MonoBehaviour {
     public virtual void Start() {}
 
     public virtual void Update() {
-        bool a= true;
-        if(v1==a ){
+        if(v1){
             animation.CrossFade("dvm1");
             // Clearing the flag makes the crossfade start once per setting rather than restarting
             // every frame.
             v1=false;
         }
-        if(v2==a){
+        if(v2){
             // A speed of -1 plays the clip backwards; this is reapplied every frame while v2 stays
             // set. A clip that starts playing at its start is moved to its end, so it has a way to
             // run back.

@@ -3,8 +3,6 @@ public class night : UnityEngine.MonoBehaviour
 {
     public UnityEngine.Light fonarik;
 
-    public night() { }
-
     public virtual void Update()
     {
         // GetKeyUp fires once per release, so holding H toggles only once.

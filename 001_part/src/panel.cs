@@ -224,8 +224,6 @@ public class panel : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
 	{
-		// Always true. Comparing a flag to it is the same as testing that the flag is true.
-		bool atv = true;
 		UnityEngine.Vector3 position;
 		// The ger != 1 guard makes this run once per selection instead of every frame while the
 		// flag stays set. If two gear flags are set in the same frame, the later block wins,
@@ -502,7 +500,7 @@ public class panel : UnityEngine.MonoBehaviour
 		RuntimeServices.SetProperty(maz.GetComponent("Drivetrain"), "gar", ger);
 		// The open press is honoured only while the group is closed, so holding or repeating it
 		// does nothing until the close button has been used.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb6.GetComponent("knpb"), "knp"), true) && bul == atv)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb6.GetComponent("knpb"), "knp"), true) && bul)
 		{
 			position = knp6.transform.localPosition;
 			position.x = 0.0001669214f;
@@ -613,7 +611,7 @@ public class panel : UnityEngine.MonoBehaviour
 			RuntimeServices.SetProperty(knpb6.GetComponent("knpb"), "knp", false);
 		}
 		// Group 2 works the same as group 1, but with the 8/9 button positions.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb8.GetComponent("knpb"), "knp"), true) && bul0 == atv)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb8.GetComponent("knpb"), "knp"), true) && bul0)
 		{
 			position = knp8.transform.localPosition;
 			position.x = 0.001159593f;
@@ -708,7 +706,7 @@ public class panel : UnityEngine.MonoBehaviour
 		}
 		// Group 3 drives two pairs of door objects from one counter (drt3), so all four clips
 		// always switch direction together.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb10.GetComponent("knpb"), "knp"), true) && bul1 == atv)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb10.GetComponent("knpb"), "knp"), true) && bul1)
 		{
 			position = knp10.transform.localPosition;
 			position.x = 0.0001669214f;
@@ -850,7 +848,7 @@ public class panel : UnityEngine.MonoBehaviour
 		}
 		// Group 4 plays clips named "dvm3" and "dvm4" on dvrm5 and dvrm6. Those objects' animation
 		// components must hold clips with exactly those names, or the lookups below return null.
-		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb12.GetComponent("knpb"), "knp"), true) && bul2 == atv)
+		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb12.GetComponent("knpb"), "knp"), true) && bul2)
 		{
 			position = knp12.transform.localPosition;
 			position.x = 0.0001669214f;
@@ -1051,15 +1049,15 @@ public class panel : UnityEngine.MonoBehaviour
 		// already run this frame. Open groups are skipped so their direction parity stays in step.
 		if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(knpb14.GetComponent("knpb"), "knp"), true) && drt5 < 2)
 		{
-			if (bul0 == atv)
+			if (bul0)
 			{
 				RuntimeServices.SetProperty(knpb8.GetComponent("knpb"), "knp", true);
 			}
-			if (bul1 == atv)
+			if (bul1)
 			{
 				RuntimeServices.SetProperty(knpb10.GetComponent("knpb"), "knp", true);
 			}
-			if (bul2 == atv)
+			if (bul2)
 			{
 				RuntimeServices.SetProperty(knpb12.GetComponent("knpb"), "knp", true);
 			}

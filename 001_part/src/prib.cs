@@ -175,9 +175,8 @@ public class prib : MonoBehaviour {
 	}
 
 	public void OnGUI () {
-		bool bobo = true;
-		if (gazb == bobo) if (GUI.Button (new Rect (Screen.width-25, Screen.height-130, 10, 120),"")) gazb = false;
-		if (torb == bobo) if (GUI.Button (new Rect (Screen.width-45, Screen.height-130, 10, 120),"")) torb = false;
+		if (gazb) if (GUI.Button (new Rect (Screen.width-25, Screen.height-130, 10, 120),"")) gazb = false;
+		if (torb) if (GUI.Button (new Rect (Screen.width-45, Screen.height-130, 10, 120),"")) torb = false;
 		gazn = GUI.VerticalSlider (new Rect (Screen.width-25, Screen.height-130, 10, 120), gazn, 0 , 1);
 		torn = GUI.VerticalSlider (new Rect (Screen.width-45, Screen.height-130, 10, 120), torn, 0 , 1);
 		// Each gear button stores its selector code (1, 2, 3, D=4, N=5, R=6) and flags the press
@@ -192,7 +191,6 @@ public class prib : MonoBehaviour {
 	}
 
 	public void Update () {
-		bool ql = true; 
 		t1 = Time.time; 
 		rpm = drt.GetComponent<Drivetrain>().rpm;
 		lp = drt.GetComponent<Drivetrain>().lp;
@@ -264,7 +262,7 @@ public class prib : MonoBehaviour {
 		// All three gauge needles share the same sweep. While knp49 is on, a needle moves toward
 		// its target at 7 degrees per frame when the gap is over 14, and otherwise snaps to it.
 		// When knp49 is off, it falls back to 0 the same way.
-		if (knp49 == ql) {
+		if (knp49) {
 			if (ms < ms1) {
 				if (ms-ms1 < -14) ms1 -= 7;
 				else ms1 = ms;
@@ -295,17 +293,17 @@ public class prib : MonoBehaviour {
 		if (tem >= 90) tem -= 0.046f;
 		if (tem > 90) tem -= 0.00634f;
 		if (tem < 35) {
-			if (knp42 == ql && knp49 == ql) tem += 0.0252f;
+			if (knp42 && knp49) tem += 0.0252f;
 			if (rpm > 0 && rpm < 800) tem += 0.0446f*rpm/800;
 			if (rpm > 800) tem += 0.0193f*rpm/2800 + 0.0446f;
 		}
 		if (tem >= 35 && tem < 60) {
-			if (knp42 == ql && knp49 == ql) tem += 0.018f;
+			if (knp42 && knp49) tem += 0.018f;
 			if (rpm > 0 && rpm < 800) tem += 0.032f*rpm/800;
 			if (rpm > 800) tem += 0.0139f*rpm/2800 + 0.032f;
 		}
 		if (tem >= 60 && tem < 70) {
-			if (knp42 == ql && knp49 == ql) tem += 0.0159f;
+			if (knp42 && knp49) tem += 0.0159f;
 			if (rpm > 0 && rpm < 800) tem += 0.032f*rpm/800;
 			if (rpm > 800) tem += 0.0139f*rpm/2800 + 0.032f;
 		}
@@ -326,7 +324,7 @@ public class prib : MonoBehaviour {
 		if (tem >= 100 && tem < 110) tm = -77-(tem-100)*1.3f;
 		t8 = t9 + t1;
 		}
-		if (knp49 == ql) {
+		if (knp49) {
 			if (tm < tm1) {
 				if (tm-tm1 < -14) tm1 -= 7;
 				else tm1 = tm;
@@ -363,7 +361,7 @@ public class prib : MonoBehaviour {
 		if (rpm >= 2400) bak = bak-rpm/4300*0.00022608f*5-lp*(rpm/4300)*0.00022608f*5-lp1*((90-tem1)*3e-5f/90);
 		t7 = t6 + t1;
 		}
-		if (knp49 == ql) {
+		if (knp49) {
 			if (bk <= -(85*bak/300)) bk = -(85*bak/300);
 			else {
 				if (bk+85*bak/300 > 14) bk -= 7;
@@ -462,8 +460,8 @@ public class prib : MonoBehaviour {
 		gar = knp.GetComponent<knop2>().ga;
 		knp44 = knp.GetComponent<knop2>().knp44;
 		knp45 = knp.GetComponent<knop2>().knp45;
-		if (knp49 == ql) drt.GetComponent<Drivetrain>().go = knp44;
-		if (knp49 == ql) drt.GetComponent<Drivetrain>().po = knp45;
+		if (knp49) drt.GetComponent<Drivetrain>().go = knp44;
+		if (knp49) drt.GetComponent<Drivetrain>().po = knp45;
 		knp.GetComponent<knop2>().vo = velo;
 		drt.GetComponent<Drivetrain>().gar = gar;
 		knp.GetComponent<knop2>().gar = perd;
@@ -480,7 +478,7 @@ public class prib : MonoBehaviour {
 		// position, and steering back past the next threshold (±0.5, ±0.01) clears that side's flag
 		// (knp23 or knp24) in knop2.
 		// knp25 remembers that the start position has already been taken.
-		if (knp23 == ql) {
+		if (knp23) {
 			if (!knp25) {xo1 = xo; knp25 = true;}
 			if (xo1 >= 0.5f && xo < 0.5f) xo1 = xo;
 			if (xo1 < 0.5f && xo1 >= 0.01f) {
@@ -498,7 +496,7 @@ public class prib : MonoBehaviour {
 			if (xo1 < -0.5f && xo >= -0.5f) {knp.GetComponent<knop2>().knp23 = false;knp.GetComponent<knop2>().knp25 = true;}
 		}
 		else if (!knp24) knp25 = false;
-		if (knp24 == ql) {
+		if (knp24) {
 			if (!knp25) {xo1 = xo; knp25 = true;}
 			if (xo1 <= -0.5f && xo > -0.5f) xo1 = xo;
 			if (xo1 > -0.5f && xo1 <= -0.01f) {
@@ -578,7 +576,7 @@ public class prib : MonoBehaviour {
 		if (Input.GetKey (KeyCode.W) || Input.GetKey (KeyCode.S)) {gazb = true;torb = true;}
 		// The gas pedal rises 0.05 per frame while held and falls 0.1 per frame when released.
 		// Because of the nested if, release only applies while keyboard mode is active.
-		if (gazb == ql) if (Input.GetKey (KeyCode.W) && gazn <= 1 && gazn >= 0) {
+		if (gazb) if (Input.GetKey (KeyCode.W) && gazn <= 1 && gazn >= 0) {
 			if (gazn < 0.95f) gazn += 0.05f;
 			else gazn = 1;
 		}
@@ -586,7 +584,7 @@ public class prib : MonoBehaviour {
 			if (gazn > 0.1f) gazn -= 0.1f;
 			else gazn = 0;
 		}
-		if (torb == ql) if (Input.GetKey (KeyCode.S) && torn <= 1 && torn >= 0) {
+		if (torb) if (Input.GetKey (KeyCode.S) && torn <= 1 && torn >= 0) {
 			if (torn < 0.9f) torn += 0.1f;
 			else torn = 1;
 		}
@@ -613,7 +611,7 @@ public class prib : MonoBehaviour {
 		knp.GetComponent<knop2>().knp50 = knp50;
 		// The compressors run only while so is false. Each one starts below 7.8 and stops at 8.2
 		// or above, so between those values it keeps its last state.
-		if (so == ql) {kompresor1 = false;kompresor2 = false;}
+		if (so) {kompresor1 = false;kompresor2 = false;}
 		else {
 			if (davl1 < 7.8f) kompresor1 = true;
 			if (davl2 < 7.8f) kompresor2 = true;
@@ -623,8 +621,8 @@ public class prib : MonoBehaviour {
 		// A pending release takes 0.19 off the circuit once and then clears itself. It is armed
 		// again below whenever the circuit reaches 8.2, and the same flags are passed on to
 		// SoundController.
-		if (sbros1 == ql) {davl1 -= 0.19f;sbros1 = false;}
-		if (sbros2 == ql) {davl2 -= 0.19f;sbros2 = false;}
+		if (sbros1) {davl1 -= 0.19f;sbros1 = false;}
+		if (sbros2) {davl2 -= 0.19f;sbros2 = false;}
 		if (davl1 >= 8.2f) sbros1 = true;
 		if (davl2 >= 8.2f) sbros2 = true;
 		// Each valve opens only while its circuit is above 8 and the axle is still above its lower
@@ -633,13 +631,13 @@ public class prib : MonoBehaviour {
 		// 2800 rpm the drop is 0.0017488 per frame.
 		if (davl1 > 8 && podveska1 > 0.9f) klapan1 = true; else klapan1 = false;
 		if (davl2 > 8 && podveska2 > 1) klapan2 = true; else klapan2 = false;
-		if (klapan1 == ql) {podveska1 -= 0.001f+0.0007488f*((rpm-800)/2000);davl1 -= 6.1728e-05f;}
-		if (klapan2 == ql) {podveska2 -= 0.001f+0.0007488f*((rpm-800)/2000);davl2 -= 6.1728e-05f;}
+		if (klapan1) {podveska1 -= 0.001f+0.0007488f*((rpm-800)/2000);davl1 -= 6.1728e-05f;}
+		if (klapan2) {podveska2 -= 0.001f+0.0007488f*((rpm-800)/2000);davl2 -= 6.1728e-05f;}
 		// Compressor fill and idle leak are stepped only when t10 expires, so t11 sets how often
 		// they run. If t11 is 0 the step runs every frame.
 		if (t10 < t1) {
-		if (kompresor1 == ql) davl1 += 0.02549f+0.0190875f*((rpm-800)/2000); 
-		if (kompresor2 == ql) davl2 += 0.02549f+0.0190875f*((rpm-800)/2000); 
+		if (kompresor1) davl1 += 0.02549f+0.0190875f*((rpm-800)/2000); 
+		if (kompresor2) davl2 += 0.02549f+0.0190875f*((rpm-800)/2000); 
 		if (davl1 > 0) davl1 -= 6.1728e-05f;
 		if (davl2 > 0) davl2 -= 6.1728e-05f;
 		t10 = t1 + t11;
@@ -727,7 +725,7 @@ public class prib : MonoBehaviour {
 		if (drt.GetComponent<Drivetrain>().velo > 17) l60m.light.enabled = true;
 		else l60m.light.enabled = false;
 		drt.GetComponent<Drivetrain>().vo = gazn;
-		if (knp50 == ql) drt.GetComponent<Drivetrain>().co = 1;
+		if (knp50) drt.GetComponent<Drivetrain>().co = 1;
 		else {
 			// The brake output is pedal times 97.5% of front pressure, scaled so that full pedal
 			// at 7.8 gives 1. At full pedal and davl1 8, that is about 1.0. The parking value ruch
@@ -735,7 +733,7 @@ public class prib : MonoBehaviour {
 			if (torn*(davl1*0.975f)/7.8f > ruch) drt.GetComponent<Drivetrain>().co = torn*(davl1*0.975f)/7.8f;
 			else drt.GetComponent<Drivetrain>().co = ruch;
 		}
-		if (knp47 == ql) drt.GetComponent<Drivetrain>().co = 1;
+		if (knp47) drt.GetComponent<Drivetrain>().co = 1;
 		gazu = 335.8028f-gazn*34.6885f;
 		toru = 293.4737f-torn*18.7841f;
 		gaz.transform.localRotation = Quaternion.Euler (gazu,gaz.transform.localEulerAngles.y,gaz.transform.localEulerAngles.z);
@@ -768,11 +766,11 @@ public class prib : MonoBehaviour {
 		}
 		// The retarder turns on only after re has been held for t2 seconds. t3 marks the moment it
 		// turns on.
-		if (re == ql) {
+		if (re) {
 			if (!re1) {t3=t1+t2;re1 = true;}
 		}
 		else re1 = false;
-		if (re == ql && t3 < t1) re2 = true; else re2 = false;
+		if (re && t3 < t1) re2 = true; else re2 = false;
 		drt.GetComponent<SoundController>().retarderf = re2;
 		drt.GetComponent<SoundController>().ruch = ruch;
 		drt.GetComponent<SoundController>().torn5 = torn5;

@@ -119,7 +119,6 @@ public class svet : MonoBehaviour {
 		}
 	//-----------------------------------------------------------------------
 	void Update () {
-		bool e = true; // проверка истинны
 		
 		if (Input.GetKeyUp ("l")) { //Переключатель натурального освещения
 			i++; //включение света домом
@@ -230,7 +229,7 @@ public class svet : MonoBehaviour {
 		//a - 3
 		
 		if (Input.GetKeyUp (".")) { //прогрессивное освещение
-			if (xp != e) {
+			if (!xp) {
 				xp = true;
 				xl = false;
 				a = false;				
@@ -239,7 +238,7 @@ public class svet : MonoBehaviour {
 		}
 		
 		if (Input.GetKeyUp (",")) { //линейное освещение
-			if (xl != e) {
+			if (!xl) {
 				xl = true;
 				xp = false;
 				a = false;
@@ -248,7 +247,7 @@ public class svet : MonoBehaviour {
 		}
 		
 		if (Input.GetKeyUp ("/")) { //каждый сам за себя
-			if (a != e) {
+			if (!a) {
 				xl = false;
 				xp = false;
 				a = true;
@@ -258,11 +257,11 @@ public class svet : MonoBehaviour {
 		}
 		//-----------------------------------------------------------------------
 		//правая сторона
-		if (xp == e) {
+		if (xp) {
 			float t1 = Time.time;							// время включения
 			if (t1 >= tp) {
 				tp = Time.time + interval;                //время следующего переключения
-				if (yp == e) {
+				if (yp) {
 				pp1.renderer.material = vikl;
 				pp2.renderer.material = vikl;
 				pp3.renderer.material = vikl;
@@ -274,7 +273,7 @@ public class svet : MonoBehaviour {
 				yp= true;
 				}
 			}
-		} else if (a != e) { // в режиме всей панели её кубы ведёт только он
+		} else if (!a) { // в режиме всей панели её кубы ведёт только он
 				pp1.renderer.material = vikl;
 				pp2.renderer.material = vikl;
 				pp3.renderer.material = vikl;
@@ -282,11 +281,11 @@ public class svet : MonoBehaviour {
 			}
 		//-----------------------------------------------------------------------
 		//левая сторона
-		if (xl == e) {
+		if (xl) {
 			float t1 = Time.time;							// время включения
 			if (t1 >= tl) {
 				tl = Time.time + interval;                //время следующего переключения
-				if (yl == e) {
+				if (yl) {
 				pl1.renderer.material = vikl;
 				pl2.renderer.material = vikl;
 				pl3.renderer.material = vikl;
@@ -298,7 +297,7 @@ public class svet : MonoBehaviour {
 				yl= true;
 				}
 			}
-		} else if (a != e) {
+		} else if (!a) {
 				pl1.renderer.material = vikl;
 				pl2.renderer.material = vikl;
 				pl3.renderer.material = vikl;
@@ -306,11 +305,11 @@ public class svet : MonoBehaviour {
 			}
 		//-----------------------------------------------------------------------
 		//идет вся панель
-		if (a == e) {
+		if (a) {
 			float t1 = Time.time;							// время включения
 			if (t1 >= ta) {
 				ta = Time.time + interval;                //время следующего переключения
-				if (ya == e) {
+				if (ya) {
 				pl1.renderer.material = vikl;
 				pl2.renderer.material = vikl;
 				pl3.renderer.material = vikl;
@@ -334,13 +333,13 @@ public class svet : MonoBehaviour {
 		//-----------------------------------------------------------------------
 		//Кубик вкл выкл
 		if (Input.GetKeyUp ("k")) { //включение Кубика подсказки с эффектом
-			if (z != e) {
+			if (!z) {
 				z = true;
 				} else {
 				z = false;
 			}
 		}
-		if (z == e) { // если включен состояние
+		if (z) { // если включен состояние
 		k1.renderer.material = vkl1; // Включенный кубик подсказки
 		k2.light.enabled = true; //включить свет
 				} else {
@@ -349,13 +348,13 @@ public class svet : MonoBehaviour {
 				}
 		//-----------------------------------------------------------------------
 		if (Input.GetKeyUp ("'")) { //включение кубов
-			if (s != e) {
+			if (!s) {
 				s = true;
 				} else {
 				s = false;
 			}
 		}
-		if (s == e) { // если включен состояние
+		if (s) { // если включен состояние
 			s1.renderer.material = vkl1;
 			s2.renderer.material = vkl1;
 			s3.renderer.material = vkl1;

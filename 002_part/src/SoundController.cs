@@ -2140,7 +2140,7 @@ engineThrottleSourceOff = CreateAudioSource(engineThrottleOff, false, false, eng
         {
             average += wh.wheelTireVelo;
         }
-        return average / (float) axles.allWheels.Length;
+        return average / axles.allWheels.Length;
     }
 
     private void FixedUpdate()
