@@ -23,7 +23,6 @@ public class DriveTests
     static float Loop(string clip) => Cab.Loop(c => c == clip);
     static float Loops(string prefix) => Cab.Loop(c => c.StartsWith(prefix));
 
-    // Job 2
     [Fact]
     public void EngineStartsWithTheStarterAndStopsWithTheStopButton()
     {
@@ -51,7 +50,6 @@ public class DriveTests
         Assert.Equal(0, Loops("engineThrottle"));
     }
 
-    // Job 4
     [Fact]
     public void DrivingInDShiftsUpSteersAndBrakesToAStop()
     {
@@ -88,7 +86,6 @@ public class DriveTests
         Assert.Equal("gabvikl", cab.Material("torm"));
     }
 
-    // Job 5
     [Fact]
     public void GaugesShowRpmTemperatureFuelAirClockOdometerAndBrakes()
     {
@@ -120,7 +117,6 @@ public class DriveTests
         Assert.True(cab["adom01"].transform.localEulerAngles.z > 1);
     }
 
-    // Job 14
     [Fact]
     public void RetarderEngagesAfterItsDelayAndSlowsTheBus()
     {
@@ -150,7 +146,6 @@ public class DriveTests
         Assert.Equal(Sound(cab).af, layers, 3);
     }
 
-    // Job 16
     [Fact]
     public void RoadSoundsFollowSpeedBumpsBrakesAndCrashes()
     {
@@ -193,7 +188,6 @@ public class DriveTests
         Assert.Contains("crashLowSpeed", heard);
     }
 
-    // Job 17
     [Fact]
     public void CarControllerBuildsWheelCollidersAndDrivesThemEachStep()
     {
@@ -254,7 +248,7 @@ public class DriveTests
         Assert.True(cab["gearLight"].activeSelf);
     }
 
-    // Rules: prib's needles
+    // prib's needles
     [Fact]
     public void PribMapsRpmTemperatureAndFuelOntoItsNeedles()
     {
@@ -291,7 +285,7 @@ public class DriveTests
         Assert.InRange(Needle(cab, "datmas"), -95.01f, -92f);
     }
 
-    // Rules: compressors and unloader
+    // Compressors and unloader
     [Fact]
     public void CompressorsFillBelow7p8StopFrom8p2AndTheUnloaderReleases0p19()
     {
@@ -324,7 +318,7 @@ public class DriveTests
         Assert.InRange(p.davl1, 7.8f, 8.2f); // between 7.8 and 8.2 it stays off
     }
 
-    // Rules: air used by releasing the brake
+    // Air used by releasing the brake
     [Fact]
     public void ReleasingTheBrakeTakesTwoAndAHalfPercentPerUnitOnce()
     {
@@ -348,7 +342,7 @@ public class DriveTests
         }
     }
 
-    // Rules: retarder delay t2
+    // Retarder delay t2
     [Fact]
     public void RetarderWaitsT2AfterItsButtonAndLetsGoAtOnce()
     {
@@ -377,7 +371,7 @@ public class DriveTests
         }
     }
 
-    // Rules: the gear the gas pedal engages
+    // The gear the gas pedal engages
     [Fact]
     public void GasPedalEngagesTheStartGearOfTheSelector()
     {
@@ -403,7 +397,7 @@ public class DriveTests
         Assert.True(Z(cab) < z - 0.1f); // reverse
     }
 
-    // Rules: starting and stopping
+    // Starting and stopping
     [Fact]
     public void EngineStartsOnlyWithKeyAndNeutralAndStopsToExactlyZero()
     {
@@ -433,7 +427,7 @@ public class DriveTests
         Assert.Equal(0f, d.rpm);
     }
 
-    // Rules: shifting in D, and the shift code
+    // Shifting in D, and the shift code
     [Fact]
     public void DShiftsOnRpmAndCodesTheShiftBeforeTriggeringIt()
     {
@@ -472,7 +466,7 @@ public class DriveTests
         Assert.Equal(6, triggers); // with 1-2 and 2-1
     }
 
-    // Rules: braking
+    // Braking
     [Fact]
     public void BrakingSlowsByItsDemandAndStopsAtZero()
     {
@@ -504,7 +498,7 @@ public class DriveTests
         Assert.Equal(1, d.gear); // braking below 850 rpm drops to gear 1
     }
 
-    // Mended slip: each wheel's knock is capped in its own value
+    // Each wheel's knock is capped in its own value
     [Fact]
     public void SuspensionKnocksCapTheirOwnValues()
     {

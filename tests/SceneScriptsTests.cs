@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The scripts outside the cab: svet, the torches, Anime and the maz's panel (jobs 18–21).</summary>
+/// <summary>The scripts outside the cab: svet, the torches, Anime and the maz's panel.</summary>
 public class SceneScriptsTests
 {
     readonly Cab cab = new Cab();
