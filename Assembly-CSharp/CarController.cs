@@ -216,12 +216,12 @@ public class CarController : MonoBehaviour {
 	// and steers and accelerates less than pure left or pure forward. A zero vector stays zero and
 	// falls through to the coasting branch.
 	direction.Normalize();
-	wheels[(int)WheelPos.FRONT_LEFT].getCollider().steerAngle = direction.x * 30;
-	wheels[(int)WheelPos.FRONT_RIGHT].getCollider().steerAngle = direction.x * 30;
+	wheels[(int)WheelPos.FRONT_LEFT].getCollider().steerAngle = direction.x * maxTurnAngle;
+	wheels[(int)WheelPos.FRONT_RIGHT].getCollider().steerAngle = direction.x * maxTurnAngle;
 	// Rear wheels get the opposite sign, so full right (x = 1) puts the fronts at +30 degrees and
 	// the rears at -30, which tightens the turn.
-	wheels[(int)WheelPos.REAR_LEFT].getCollider().steerAngle = -direction.x * 30;
-	wheels[(int)WheelPos.REAR_RIGHT].getCollider().steerAngle = -direction.x * 30;
+	wheels[(int)WheelPos.REAR_LEFT].getCollider().steerAngle = -direction.x * maxTurnAngle;
+	wheels[(int)WheelPos.REAR_RIGHT].getCollider().steerAngle = -direction.x * maxTurnAngle;
 	// Used to check if the car is spinning and deactivating trail when spinning
 	float angleMag = Math.Abs(Vector3.Angle(GetComponent<Rigidbody>().velocity, transform.forward));
 
